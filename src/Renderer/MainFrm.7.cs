@@ -530,7 +530,7 @@ namespace Renderer
 
         private void button18_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.ffmpeg.org/general.html");
+            OpenLink("http://www.ffmpeg.org/general.html");
         }
 
         private void Output_Folder_TextChanged(object sender, EventArgs e)
@@ -568,12 +568,24 @@ namespace Renderer
 
         private void button20_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://twitter.com/syritra");
+            OpenLink("http://twitter.com/syritra");
         }
 
         private void button21_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://Facebook.com/syritra");
+            OpenLink("http://Facebook.com/syritra");
+        }
+
+        /// <summary>
+        /// Hands an address to the desktop's opener. Mono's shell execute never reaches xdg-open,
+        /// so off Windows that opener is started by name.
+        /// </summary>
+        static void OpenLink(string url)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                System.Diagnostics.Process.Start("xdg-open", url);
+            else
+                System.Diagnostics.Process.Start(url);
         }
 
         /// <summary>

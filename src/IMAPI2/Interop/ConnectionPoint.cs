@@ -101,4 +101,26 @@ namespace IMAPI2.Interop {
   public delegate void DWriteEngine2_EventHandler([In, MarshalAs(UnmanagedType.IDispatch)] Object sender,
       [In, MarshalAs(UnmanagedType.IDispatch)] Object progress);
 
+  /// <summary>
+  /// File system image progress, matching DFileSystemImageEvents.Update.
+  /// </summary>
+  [UnmanagedFunctionPointer(CallingConvention.StdCall)]
+  public delegate void DFileSystemImage_EventHandler([In, MarshalAs(UnmanagedType.IDispatch)] Object sender,
+      [In, MarshalAs(UnmanagedType.BStr)] string currentFile, [In] int copiedSectors, [In] int totalSectors);
+
+  [UnmanagedFunctionPointer(CallingConvention.StdCall)]
+  public delegate void DiscMaster2_NotifyDeviceAddedEventHandler([In, MarshalAs(UnmanagedType.IDispatch)] Object sender,
+      [In, MarshalAs(UnmanagedType.BStr)] string uniqueId);
+
+  [UnmanagedFunctionPointer(CallingConvention.StdCall)]
+  public delegate void DiscMaster2_NotifyDeviceRemovedEventHandler([In, MarshalAs(UnmanagedType.IDispatch)] Object sender,
+      [In, MarshalAs(UnmanagedType.BStr)] string uniqueId);
+
+  /// <summary>
+  /// Erase progress, matching DDiscFormat2EraseEvents.Update: elapsed and estimated total seconds.
+  /// </summary>
+  [UnmanagedFunctionPointer(CallingConvention.StdCall)]
+  public delegate void DiscFormat2Erase_EventHandler([In, MarshalAs(UnmanagedType.IDispatch)] Object sender,
+      [In] int elapsedSeconds, [In] int estimatedTotalSeconds);
+
 }//End of namespace

@@ -7,6 +7,22 @@ namespace IMAPI2.Interop {
   #region Interfaces
 
   /// <summary>
+  /// Erases the rewritable disc of its recorder; Update reports elapsed and estimated seconds.
+  /// </summary>
+  [ComImport, Guid("27354156-8F64-5B0F-8F00-5D77AFBE261E"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+  public interface IDiscFormat2Erase
+  {
+    [DispId(0x100)]
+    IDiscRecorder2 Recorder { get; set; }
+
+    [DispId(0x103)]
+    string ClientName { get; set; }
+
+    [DispId(0x201)]
+    void EraseMedia();
+  }
+
+  /// <summary>
   /// Erase progress comes as plain seconds rather than a progress object. For example, 30 elapsed
   /// of 120 estimated is 25%.
   /// </summary>

@@ -31,6 +31,42 @@ namespace IMAPI2.Interop {
   #endregion
 
   #region Interfaces
+
+  /// <summary>
+  /// Builds a file system image of what its Root holds.
+  /// </summary>
+  [ComImport, Guid("2C941FE1-975B-59BE-A960-9A2A262853A5"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+  public interface IFileSystemImage
+  {
+    [DispId(0)]
+    IFsiDirectoryItem Root { get; }
+
+    [DispId(4)]
+    string VolumeName { get; set; }
+
+    [DispId(13)]
+    FsiFileSystems FileSystemsToCreate { get; set; }
+
+    [DispId(15)]
+    IFileSystemImageResult CreateResultImage();
+
+    [DispId(32)]
+    void ChooseImageDefaults(IDiscRecorder2 discRecorder);
+  }
+
+  [ComImport, Guid("2C941FDC-975B-59BE-A960-9A2A262853A5"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+  public interface IFsiDirectoryItem
+  {
+    [DispId(32)]
+    void AddTree(string sourceDirectory, bool includeBaseDirectory);
+  }
+
+  [ComImport, Guid("2C941FD8-975B-59BE-A960-9A2A262853A5"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+  public interface IFileSystemImageResult
+  {
+    [DispId(1)]
+    IStream ImageStream { get; }
+  }
   #endregion
 
   #region Coclasses
