@@ -787,6 +787,7 @@ namespace Renderer
 					break;
 
 				case "mp2":
+				case "MP2":
 					this.Audio_Codec.Text = "mp2";
 					Channel_Combo.Items.Clear();
 					Audio_Combo.Items.Clear();
@@ -798,6 +799,7 @@ namespace Renderer
 
 				// mp3 keeps the default frequency list and narrows only channels and bit rate.
 				case "mp3":
+				case "MP3":
 					this.Audio_Codec.Text = "mp3";
 					Channel_Combo.Items.Clear();
 					Audio_Combo.Items.Clear();

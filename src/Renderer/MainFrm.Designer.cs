@@ -88,7 +88,7 @@ namespace Renderer
 						"iPod TV Out WideScreen",
 						"iPod TV Out FullScreen Anamorphic",
 						"iPod TV out Converted to Widescreen",
-						"iPod wideScree"
+						"iPod wideScreen"
 					});
 					break;
 				case 8:

@@ -291,18 +291,21 @@ namespace Renderer
 
         /// <summary>
         /// Selected rows are drawn with a dark background and white text. All other rows get a
-        /// white background and grey text.
+        /// white background and grey text. A colour is set only when it changes: Mono repaints the
+        /// row on every set, which would raise these handlers again without end.
         /// </summary>
         void lstView_DrawItem(object sender, System.Windows.Forms.DrawListViewItemEventArgs e)
         {
             if (e.Item.Selected == true)
             {
-                e.Item.BackColor = Color.FromArgb(70, 70, 70);
+                if (e.Item.BackColor != Color.FromArgb(70, 70, 70))
+                    e.Item.BackColor = Color.FromArgb(70, 70, 70);
                 e.Graphics.DrawString(e.Item.Text, new Font("Arial", 8), new SolidBrush(Color.White), e.Bounds);
             }
             else
             {
-                e.Item.BackColor = Color.White;
+                if (e.Item.BackColor != Color.White)
+                    e.Item.BackColor = Color.White;
                 e.Graphics.DrawString(e.Item.Text, new Font("Arial", 8), new SolidBrush(Color.FromArgb(70, 70, 70)), e.Bounds);
 
             }
@@ -313,13 +316,15 @@ namespace Renderer
 
             if (e.Item.Selected == true)
             {
-                e.SubItem.BackColor = Color.FromArgb(70, 70, 70);
+                if (e.SubItem.BackColor != Color.FromArgb(70, 70, 70))
+                    e.SubItem.BackColor = Color.FromArgb(70, 70, 70);
                 e.DrawBackground();
                 e.Graphics.DrawString(e.SubItem.Text, new Font("Arial", 8), new SolidBrush(Color.White), e.Bounds);
             }
             else
             {
-                e.SubItem.BackColor = Color.White;
+                if (e.SubItem.BackColor != Color.White)
+                    e.SubItem.BackColor = Color.White;
                 e.DrawBackground();
                 e.Graphics.DrawString(e.SubItem.Text, new Font("Arial", 8), new SolidBrush(Color.FromArgb(70, 70, 70)), e.Bounds);
             }
@@ -359,7 +364,6 @@ namespace Renderer
                 else
                     e.Graphics.DrawString(e.SubItem.Text, new Font("Arial", 8), new SolidBrush(Color.FromArgb(70, 70, 70)), e.Bounds);
             }
-            e.Graphics.Dispose();
         }
         #endregion
         #region <!---Select Input Files --->
@@ -400,7 +404,7 @@ namespace Renderer
 
                     // With only an input and no output, the encoder prints the file's stream
                     // details to standard error and exits.
-                    string arguments = " -i \"" + input;
+                    string arguments = " -i \"" + input + "\"";
 
                     Process p1 = new Process();
                     p1.StartInfo.FileName = file;

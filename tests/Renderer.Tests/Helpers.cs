@@ -65,7 +65,7 @@ namespace Renderer.Tests
                 var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => !before.Contains(x) && x.Visible);
                 if (f == null) return;
                 t.Stop();
-                seen = f.Text + "|" + string.Join("|", f.Controls.Cast<Control>().Select(c => c.Text));
+                seen = f.GetType().Name + "|" + f.Text + "|" + string.Join("|", f.Controls.Cast<Control>().Select(c => c.Text));
                 answer(f);
             };
             t.Start();

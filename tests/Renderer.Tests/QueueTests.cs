@@ -1,0 +1,184 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Renderer;
+using Xunit;
+
+namespace Renderer.Tests
+{
+    public class QueueTests
+    {
+        static MainFrm WithFiles(params string[] files)
+        {
+            var f = Ui.Start();
+            Ui.Call(f, "ShowVideo", new object[] { files });
+            return f;
+        }
+
+        static string Row(MainFrm f, int i) => string.Join("|", f.listView1.Items[i].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+
+        [Fact]
+        public void Add_files_probes_each_into_a_row()
+        {
+            var f = WithFiles(Ui.Clip("a.avi"), Ui.Clip("b.mp3", video: false));
+            Assert.Equal(2, f.listView1.Items.Count);
+            string a = Row(f, 0);
+            Assert.StartsWith("a.avi|In Queue|0|.avi|", a);
+            Assert.Contains("mpeg4", a);
+            Assert.Contains("320x240", a);
+            Assert.Contains("25 tbr", a);
+            Assert.Contains("00:00:02", a);
+            Assert.Contains("kb/s", a);
+            Assert.Equal(Ui.Clip("b.mp3", video: false), f.listView1.Items[1].Tag);
+            Assert.Contains("mp3", f.listView1.Items[1].SubItems[10].Text);
+            f.Close();
+        }
+
+        [Fact]
+        public void Remove_takes_the_selected_rows_and_Clear_the_rest()
+        {
+            var f = WithFiles(Ui.Clip("a.avi"), Ui.Clip("a.avi"), Ui.Clip("b.mp3", video: false));
+            f.listView1.Items[0].Selected = true;
+            f.listView1.Items[2].Selected = true;
+            Ui.Click(f, "button2_Click");
+            Assert.Single(f.listView1.Items.Cast<ListViewItem>());
+            Ui.Click(f, "button3_Click");
+            Assert.Empty(f.listView1.Items);
+            Assert.Equal(0, f.QExecuter.currTask);
+            Assert.Equal(1, f.QExecuter.currTask1);
+            f.Close();
+        }
+
+        [Fact]
+        public void Browse_and_a_click_in_the_folder_box_set_the_output_folder()
+        {
+            var f = Ui.Start();
+            var box = Ui.Get<TextBox>(f, "Output_Folder");
+            box.Text = "x";
+            Assert.NotNull(Ui.Answer(() => Ui.Click(f, "Browse_Click"), d => d.Close()));
+            Assert.Equal(Directory.GetCurrentDirectory(), box.Text);
+            box.Text = "x";
+            Assert.NotNull(Ui.Answer(() => Ui.Call(f, "Output_Folder_MouseClick", box, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)), d => d.Close()));
+            Assert.Equal(Directory.GetCurrentDirectory(), box.Text);
+            f.Close();
+        }
+
+        [Fact]
+        public void Manual_settings_fill_narrow_and_switch_the_lists()
+        {
+            var f = Ui.Start();
+            Ui.Get<CheckBox>(f, "Use_Preset").Checked = false;
+            var format = Ui.Get<ComboBox>(f, "format_combo");
+            Assert.True(format.Enabled);
+            Assert.Equal("mkv", format.Text);
+            format.SelectedItem = "avi";
+            Ui.Call(f, "formatchanged", null, EventArgs.Empty);
+            var vcodec = Ui.Get<ComboBox>(f, "Vcodec_Combo");
+            Assert.True(vcodec.Visible);
+            Assert.Contains("MPEG-4", vcodec.Items.Cast<string>());
+            vcodec.SelectedItem = "MPEG-4";
+            Ui.Call(f, "Video_codec_Changed", null, EventArgs.Empty);
+            Assert.Equal("mpeg4", Ui.Get<TextBox>(f, "codec_text").Text);
+            var size = Ui.Get<ComboBox>(f, "Size_Combo");
+            size.SelectedItem = "1280x720";
+            Ui.Call(f, "Size_Combo_SelectionChangeCommitted", null, EventArgs.Empty);
+            Assert.Equal("16:9", Ui.Get<ComboBox>(f, "Aspect_combo").SelectedItem);
+            var acodec = Ui.Get<ComboBox>(f, "Acodec_combo");
+            acodec.SelectedItem = "MP3";
+            Ui.Call(f, "acodec_changed_commit", null, EventArgs.Empty);
+            Assert.Equal("mp3", Ui.Get<TextBox>(f, "Audio_Codec").Text);
+
+            Ui.Get<CheckBox>(f, "checkBox1").Checked = true;
+            Assert.Equal("-an", f.audioRequired);
+            Assert.False(acodec.Enabled);
+            Ui.Get<CheckBox>(f, "checkBox2").Checked = true;
+            Assert.Equal("-vn", f.videoRequired);
+            Assert.False(size.Enabled);
+            Ui.Get<CheckBox>(f, "checkBox3").Checked = true;
+            Assert.Equal("-deinterlace", f.deinterlace);
+            Ui.Get<CheckBox>(f, "checkBox2").Checked = false;
+            Ui.Get<CheckBox>(f, "checkBox4").Checked = true;
+            Assert.False(vcodec.Enabled);
+            Assert.Equal("", Ui.Get<TextBox>(f, "codec_text").Text);
+            Ui.Get<CheckBox>(f, "checkBox5").Checked = true;
+            Assert.Equal("", Ui.Get<TextBox>(f, "Audio_Codec").Text);
+            f.Close();
+        }
+
+        [Fact]
+        public void A_preset_group_fills_the_presets_and_a_preset_the_fields()
+        {
+            var f = Ui.Start();
+            var group = Ui.Get<ComboBox>(f, "Preset");
+            var preset = Ui.Get<ComboBox>(f, "Preset_label");
+            group.SelectedIndex = 7;
+            Ui.Call(f, "preset_active", null, EventArgs.Empty);
+            Assert.Equal("iPod Small WideScreen", preset.Text);
+            preset.SelectedItem = "iPod wideScreen";
+            Ui.Call(f, "Preset_label_commit", null, EventArgs.Empty);
+            Assert.NotEqual("", Ui.Get<TextBox>(f, "Output_format").Text);
+            Assert.NotEqual("", Ui.Get<TextBox>(f, "codec_text").Text);
+            Assert.NotEqual("", Ui.Get<TextBox>(f, "SizeW").Text);
+            f.Close();
+        }
+
+        static void Convert(MainFrm f)
+        {
+            Ui.Click(f, "button5_Click");
+            Assert.True(Ui.Until(() => f.QExecuter.queueEnd1 == 1 && f.QExecuter.queueEnd2 == 1 && f.button5.Enabled, 120));
+        }
+
+        [Fact]
+        public void Convert_with_a_preset_runs_two_lanes_into_the_output_folder()
+        {
+            var f = WithFiles(Ui.Clip("a.avi"), Ui.Clip("b.mp3", video: false));
+            string dir = Path.Combine(Ui.NewFolder(), "out");
+            Ui.Get<TextBox>(f, "Output_Folder").Text = dir;
+            Convert(f);
+            Assert.Equal("Success", f.listView1.Items[0].SubItems[1].Text);
+            Assert.Equal("Success", f.listView1.Items[1].SubItems[1].Text);
+            Assert.True(File.Exists(Path.Combine(dir, "a.wav")));
+            Assert.True(File.Exists(Path.Combine(dir, "b.wav")));
+            Assert.Contains("Output #0", f.richTextBox1.Text);
+            f.Close();
+        }
+
+        [Fact]
+        public void Convert_with_manual_settings_and_rename_on_a_clash()
+        {
+            var f = WithFiles(Ui.Clip("a.avi"));
+            string dir = Ui.NewFolder();
+            Ui.Get<TextBox>(f, "Output_Folder").Text = dir;
+            Ui.Get<CheckBox>(f, "Use_Preset").Checked = false;
+            var format = Ui.Get<ComboBox>(f, "format_combo");
+            format.SelectedItem = "avi";
+            Ui.Call(f, "formatchanged", null, EventArgs.Empty);
+            Ui.Get<ComboBox>(f, "Vcodec_Combo").SelectedItem = "MPEG-4";
+            Ui.Call(f, "Video_codec_Changed", null, EventArgs.Empty);
+            Ui.Get<ComboBox>(f, "Acodec_combo").SelectedItem = "MP3";
+            Ui.Call(f, "acodec_changed_commit", null, EventArgs.Empty);
+            Ui.Get<ComboBox>(f, "Frequency_Combo").SelectedItem = "44100";
+            Convert(f);
+            Assert.Equal("Success", f.listView1.Items[0].SubItems[1].Text);
+            Assert.True(File.Exists(Path.Combine(dir, "a.avi")));
+
+            f.listView1.Items[0].SubItems[1].Text = "In Queue";
+            string seen = Ui.Answer(() => Convert(f), d => { d.Controls.OfType<TextBox>().First().Text = "renamed.avi"; d.AcceptButton.PerformClick(); });
+            Assert.Contains("a.avi", seen);
+            Assert.True(Ui.Until(() => File.Exists(Path.Combine(dir, "renamed.avi"))));
+            f.Close();
+        }
+
+        [Fact]
+        public void Convert_on_an_empty_queue_asks_for_files()
+        {
+            var f = Ui.Start();
+            string seen = Ui.Answer(() => Ui.Click(f, "button5_Click"), d => d.Close());
+            Assert.StartsWith("MessageBox", seen);
+            Assert.Empty(f.listView1.Items);
+            Assert.True(f.button5.Enabled);
+            f.Close();
+        }
+    }
+}
