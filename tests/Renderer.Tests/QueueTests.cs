@@ -138,6 +138,8 @@ namespace Renderer.Tests
             Convert(f);
             Assert.Equal("Success", f.listView1.Items[0].SubItems[1].Text);
             Assert.Equal("Success", f.listView1.Items[1].SubItems[1].Text);
+            Assert.Equal("-f  wav", f.format);
+            Assert.Equal("-ar  44100", f.audioFrequency);
             Assert.True(File.Exists(Path.Combine(dir, "a.wav")));
             Assert.True(File.Exists(Path.Combine(dir, "b.wav")));
             Assert.Contains("Output #0", f.richTextBox1.Text);
@@ -162,6 +164,12 @@ namespace Renderer.Tests
             Convert(f);
             Assert.Equal("Success", f.listView1.Items[0].SubItems[1].Text);
             Assert.True(File.Exists(Path.Combine(dir, "a.avi")));
+            Assert.Equal("-f avi", f.format);
+            Assert.Equal("-vcodec mpeg4", f.videoCodec);
+            Assert.Equal("-acodec mp3", f.audioCodec);
+            Assert.Equal("-ar 44100", f.audioFrequency);
+            Assert.Equal("-ab 32k", f.audioBitrate);
+            Assert.Equal("-b 64kb", f.Videobitrate);
 
             f.listView1.Items[0].SubItems[1].Text = "In Queue";
             string seen = Ui.Answer(() => Convert(f), d => { d.Controls.OfType<TextBox>().First().Text = "renamed.avi"; d.AcceptButton.PerformClick(); });
@@ -178,6 +186,41 @@ namespace Renderer.Tests
             Assert.StartsWith("MessageBox", seen);
             Assert.Empty(f.listView1.Items);
             Assert.True(f.button5.Enabled);
+            f.Close();
+        }
+    
+        [Fact]
+        public void Old_option_spellings_of_a_preset_are_mapped_by_the_stand_in()
+        {
+            var f = WithFiles(Ui.Clip("a.avi"));
+            string dir = Ui.NewFolder();
+            Ui.Get<TextBox>(f, "Output_Folder").Text = dir;
+            Ui.Get<ComboBox>(f, "Preset").SelectedIndex = 1;
+            Ui.Call(f, "preset_active", null, EventArgs.Empty);
+            Assert.Equal("Xvid fullscreen", Ui.Get<ComboBox>(f, "Preset_label").Text);
+            Assert.Equal("-flags +4mv", f.flags);
+            Assert.Equal("-trellis", f.trellis);
+            Convert(f);
+            Assert.Equal("Success", f.listView1.Items[0].SubItems[1].Text);
+            Assert.True(new FileInfo(Path.Combine(dir, "a.avi")).Length > 0);
+            f.Close();
+        }
+
+        [Fact]
+        public void Row_progress_is_shown_as_a_whole_percent()
+        {
+            var f = WithFiles(Ui.Clip("a.avi"));
+            object uith = Ui.Get<object>(f, "uith");
+            string Progress(string method, int p, int max)
+            {
+                Ui.Call(uith, method, p, 0, max);
+                return f.listView1.Items[0].SubItems[2].Text;
+            }
+            Assert.Equal("24%", Progress("SetQueueTaskText1", 37, 150));
+            Assert.Equal("0", Progress("SetQueueTaskText1", 300, 200));
+            Assert.Equal("0", Progress("SetQueueTaskText1", 5, 0));
+            Assert.Equal("150%", Progress("SetQueueTaskText12", 300, 200));
+            Assert.Equal("0", Progress("SetQueueTaskText12", 0, 200));
             f.Close();
         }
     }
