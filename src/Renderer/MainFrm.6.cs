@@ -403,10 +403,6 @@ namespace Renderer
 
                     string tt = ss[0];
                     string gg = tt.Replace(":", "");
-                    DateTime initime = DateTime.ParseExact(tt, "HH:mm:ss.fff", CultureInfo.InvariantCulture);
-                    float ah = ((initime.Hour * 60) * 60) + (initime.Minute * 60) + (initime.Second);
-                    DateTime vvv = DateTime.ParseExact(gg, "HH:mm:ss.fff", CultureInfo.InvariantCulture);
-                    float fip = ((initime.Hour * 60) * 60) + (initime.Minute * 60) + (initime.Second);
                     string ff = gg.Replace(".", "");
                     tt = ss[1];
                     gg = tt.Replace(":", "");

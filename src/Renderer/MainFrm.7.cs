@@ -182,9 +182,9 @@ namespace Renderer
                     temp1 = " ";
                     // The first pass keeps every source frame, and the output rate is the source
                     // rate divided by speed. For example, "30 tbr" with a speed of 2 gives "-r
-                    // 15". This needs a selected list item whose sixth column holds the rate, and
+                    // 15". This needs a selected list item whose eighth column holds the rate, and
                     // float.Parse uses the current culture's decimal separator.
-                    temp2 = " -r " + ((float.Parse((listView1.SelectedItems[0].SubItems[5].Text).Replace("tbr", "")) / speed).ToString());
+                    temp2 = " -r " + ((float.Parse((listView1.SelectedItems[0].SubItems[7].Text).Replace("tbr", "")) / speed).ToString());
                     backgroundWorker3.RunWorkerAsync();
                 }
 
@@ -250,7 +250,7 @@ namespace Renderer
             // Every option is joined with spaces whether or not it is empty, so blank options only
             // add extra spaces to the command. The order matters to FFmpeg: the options before -i
             // apply to the input frames, and the rest apply to the output file.
-            cmd = temp + ' ' + " -i  \"" + a + "\"" + ' ' + deinterlace + ' ' + Videobitrate + ' ' + banu + ' ' + framerate + ' ' + size + ' ' + "-loop_output 0" + ' ' + videoCodec + ' ' + audioCodec + ' ' + aspect + ' ' + audioFrequency + ' ' + audioBitrate + ' ' + audioRequired + ' ' + videoRequired + ' ' + audioChannel + ' ' + videoFrame + ' ' + aq + ' ' + vtag + ' ' + g + ' ' + cropbottom + ' ' + cropTop + ' ' + target + ' ' + async + ' ' + maxrate + ' ' + qmin + ' ' + qmax + ' ' + bufsize + ' ' + mbd + ' ' + bf + ' ' + ' ' + flags + ' ' + trellis + ' ' + mv + ' ' + aic + ' ' + cmp + ' ' + subcmp + ' ' + "\"" + outputFile + QExecuter.b.Remove(QExecuter.b.IndexOf(".")) + format.Replace(" ", "").Replace("-f", ".") + "\"";
+            cmd = temp2 + ' ' + " -i  \"" + a + "\"" + ' ' + deinterlace + ' ' + Videobitrate + ' ' + banu + ' ' + framerate + ' ' + size + ' ' + "-loop_output 0" + ' ' + videoCodec + ' ' + audioCodec + ' ' + aspect + ' ' + audioFrequency + ' ' + audioBitrate + ' ' + audioRequired + ' ' + videoRequired + ' ' + audioChannel + ' ' + videoFrame + ' ' + aq + ' ' + vtag + ' ' + g + ' ' + cropbottom + ' ' + cropTop + ' ' + target + ' ' + async + ' ' + maxrate + ' ' + qmin + ' ' + qmax + ' ' + bufsize + ' ' + mbd + ' ' + bf + ' ' + ' ' + flags + ' ' + trellis + ' ' + mv + ' ' + aic + ' ' + cmp + ' ' + subcmp + ' ' + "\"" + outputFile + QExecuter.b.Remove(QExecuter.b.IndexOf(".")) + format.Replace(" ", "").Replace("-f", ".") + "\"";
 
             QExecuter.ConvertNow(cmd, arg);
             string[] alreadyExisting;
