@@ -9,10 +9,11 @@ namespace IMAPI2.Interop
     #region COM Event Helper
 
     /// <summary>
-    /// DFileSystemImage_EventProvider: one sink on the connection point of DFileSystemImageEvents for each handler.
+    /// The connection point of one source interface, with one advised sink for each added handler,
+    /// keyed by the handler. The providers below add their events over it.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
-    internal sealed class DFileSystemImage_EventProvider : DFileSystemImage_Event, IDisposable
+    internal abstract class ConnectionPoint_EventProvider : IDisposable
     {
         // Hashtable to maintain the set of sink helpers for this connection point.
         private Hashtable m_aEventSinkHelpers = new Hashtable();
@@ -20,27 +21,17 @@ namespace IMAPI2.Interop
         // Connection point for the event.
         private IConnectionPoint m_connectionPoint = null;
 
-        // Constructor
-        public DFileSystemImage_EventProvider(Object pointContainer)
+        protected ConnectionPoint_EventProvider(Object pointContainer, Guid interfaceID)
         {
             lock (this)
             {
-                Guid interfaceID = typeof(DFileSystemImageEvents).GUID;
-
                 // Find the connection point.
                 IConnectionPointContainer iConnPointContainer = pointContainer as IConnectionPointContainer;
                 iConnPointContainer.FindConnectionPoint(ref interfaceID, out m_connectionPoint);
             }
         }
 
-        // Adds an event handler for the sink.
-        public event DFileSystemImage_EventHandler Update
-        {
-            add { Advise(new DFileSystemImage_SinkHelper { UpdateDelegate = value }, value); }
-            remove { Unadvise(value); }
-        }
-
-        private void Advise(DFileSystemImage_SinkHelper iSink, Delegate value)
+        protected void Advise(Delegate value, EventSinkHelper iSink)
         {
             lock (this)
             {
@@ -55,11 +46,11 @@ namespace IMAPI2.Interop
             }
         }
 
-        private void Unadvise(Delegate value)
+        protected void Unadvise(Delegate value)
         {
             lock (this)
             {
-                DFileSystemImage_SinkHelper iSink = m_aEventSinkHelpers[value] as DFileSystemImage_SinkHelper;
+                EventSinkHelper iSink = m_aEventSinkHelpers[value] as EventSinkHelper;
 
                 // Remove the sink.
                 if (iSink != null)
@@ -70,7 +61,7 @@ namespace IMAPI2.Interop
             }
         }
 
-        ~DFileSystemImage_EventProvider()
+        ~ConnectionPoint_EventProvider()
         {
             Cleanup();
         }
@@ -87,7 +78,7 @@ namespace IMAPI2.Interop
             {
                 try
                 {
-                    foreach (DFileSystemImage_SinkHelper iSink in m_aEventSinkHelpers.Values)
+                    foreach (EventSinkHelper iSink in m_aEventSinkHelpers.Values)
                     {
                         m_connectionPoint.Unadvise(iSink.Cookie);
                     }
@@ -106,24 +97,45 @@ namespace IMAPI2.Interop
     }
 
     /// <summary>
+    /// A sink handed to Advise, with the cookie that Unadvise needs.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.None)]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    public abstract class EventSinkHelper
+    {
+        // Stores the connection point cookie value.
+        public Int32 Cookie;
+    }
+
+    #endregion COM Event Helper
+
+    #region COM Event Helper
+
+    /// <summary>
+    /// DFileSystemImage_EventProvider: the events of DFileSystemImageEvents over its connection point.
+    /// </summary>
+    internal sealed class DFileSystemImage_EventProvider : ConnectionPoint_EventProvider, DFileSystemImage_Event
+    {
+        public DFileSystemImage_EventProvider(Object pointContainer) : base(pointContainer, typeof(DFileSystemImageEvents).GUID)
+        {
+        }
+
+        public event DFileSystemImage_EventHandler Update
+        {
+            add { Advise(value, new DFileSystemImage_SinkHelper { UpdateDelegate = value }); }
+            remove { Unadvise(value); }
+        }
+    }
+
+    /// <summary>
     /// DFileSystemImage_SinkHelper forwards each call of DFileSystemImageEvents to its handler.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     [TypeLibType(TypeLibTypeFlags.FHidden)]
-    public sealed class DFileSystemImage_SinkHelper : DFileSystemImageEvents
+    public sealed class DFileSystemImage_SinkHelper : EventSinkHelper, DFileSystemImageEvents
     {
-        // Stores the connection point cookie value.
-        private Int32 m_dwCookie;
-
         // Stores delegate to call when Update of the event interface is invoked.
         public DFileSystemImage_EventHandler UpdateDelegate;
-
-        // Accessor methods
-        public Int32 Cookie
-        {
-            set { m_dwCookie = value; }
-            get { return m_dwCookie; }
-        }
 
         public void Update(Object sender, string currentFile, int copiedSectors, int totalSectors)
         {
@@ -137,106 +149,24 @@ namespace IMAPI2.Interop
     #region COM Event Helper
 
     /// <summary>
-    /// DiscMaster2_EventProvider: one sink on the connection point of DDiscMaster2Events for each handler.
+    /// DiscMaster2_EventProvider: the events of DDiscMaster2Events over its connection point.
     /// </summary>
-    [ClassInterface(ClassInterfaceType.None)]
-    internal sealed class DiscMaster2_EventProvider : DiscMaster2_Event, IDisposable
+    internal sealed class DiscMaster2_EventProvider : ConnectionPoint_EventProvider, DiscMaster2_Event
     {
-        // Hashtable to maintain the set of sink helpers for this connection point.
-        private Hashtable m_aEventSinkHelpers = new Hashtable();
-
-        // Connection point for the event.
-        private IConnectionPoint m_connectionPoint = null;
-
-        // Constructor
-        public DiscMaster2_EventProvider(Object pointContainer)
+        public DiscMaster2_EventProvider(Object pointContainer) : base(pointContainer, typeof(DDiscMaster2Events).GUID)
         {
-            lock (this)
-            {
-                Guid interfaceID = typeof(DDiscMaster2Events).GUID;
-
-                // Find the connection point.
-                IConnectionPointContainer iConnPointContainer = pointContainer as IConnectionPointContainer;
-                iConnPointContainer.FindConnectionPoint(ref interfaceID, out m_connectionPoint);
-            }
         }
 
-        // Adds an event handler for the sink.
         public event DiscMaster2_NotifyDeviceAddedEventHandler NotifyDeviceAdded
         {
-            add { Advise(new DiscMaster2_SinkHelper { NotifyDeviceAddedDelegate = value }, value); }
+            add { Advise(value, new DiscMaster2_SinkHelper { NotifyDeviceAddedDelegate = value }); }
             remove { Unadvise(value); }
         }
 
-        // Adds an event handler for the sink.
         public event DiscMaster2_NotifyDeviceRemovedEventHandler NotifyDeviceRemoved
         {
-            add { Advise(new DiscMaster2_SinkHelper { NotifyDeviceRemovedDelegate = value }, value); }
+            add { Advise(value, new DiscMaster2_SinkHelper { NotifyDeviceRemovedDelegate = value }); }
             remove { Unadvise(value); }
-        }
-
-        private void Advise(DiscMaster2_SinkHelper iSink, Delegate value)
-        {
-            lock (this)
-            {
-                Int32 cookie = -1;
-                m_connectionPoint.Advise(iSink, out cookie);
-
-                // Save away the cookie.
-                iSink.Cookie = cookie;
-
-                // Store the interface in the hashtable.
-                m_aEventSinkHelpers.Add(value, iSink);
-            }
-        }
-
-        private void Unadvise(Delegate value)
-        {
-            lock (this)
-            {
-                DiscMaster2_SinkHelper iSink = m_aEventSinkHelpers[value] as DiscMaster2_SinkHelper;
-
-                // Remove the sink.
-                if (iSink != null)
-                {
-                    m_connectionPoint.Unadvise(iSink.Cookie);
-                    m_aEventSinkHelpers.Remove(value);
-                }
-            }
-        }
-
-        ~DiscMaster2_EventProvider()
-        {
-            Cleanup();
-        }
-
-        public void Dispose()
-        {
-            Cleanup();
-            GC.SuppressFinalize(this);
-        }
-
-        private void Cleanup()
-        {
-            lock (this)
-            {
-                try
-                {
-                    foreach (DiscMaster2_SinkHelper iSink in m_aEventSinkHelpers.Values)
-                    {
-                        m_connectionPoint.Unadvise(iSink.Cookie);
-                    }
-                    m_aEventSinkHelpers.Clear();
-
-                    Marshal.ReleaseComObject(m_connectionPoint);
-                }
-                catch (SynchronizationLockException)
-                {
-                    // This will occur if we are trying to do a cleanup and
-                    // we don't own the lock.
-                    return;
-                }
-            }
         }
     }
 
@@ -245,23 +175,13 @@ namespace IMAPI2.Interop
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     [TypeLibType(TypeLibTypeFlags.FHidden)]
-    public sealed class DiscMaster2_SinkHelper : DDiscMaster2Events
+    public sealed class DiscMaster2_SinkHelper : EventSinkHelper, DDiscMaster2Events
     {
-        // Stores the connection point cookie value.
-        private Int32 m_dwCookie;
-
         // Stores delegate to call when NotifyDeviceAdded of the event interface is invoked.
         public DiscMaster2_NotifyDeviceAddedEventHandler NotifyDeviceAddedDelegate;
 
         // Stores delegate to call when NotifyDeviceRemoved of the event interface is invoked.
         public DiscMaster2_NotifyDeviceRemovedEventHandler NotifyDeviceRemovedDelegate;
-
-        // Accessor methods
-        public Int32 Cookie
-        {
-            set { m_dwCookie = value; }
-            get { return m_dwCookie; }
-        }
 
         public void NotifyDeviceAdded(Object sender, string uniqueId)
         {
@@ -281,99 +201,18 @@ namespace IMAPI2.Interop
     #region COM Event Helper
 
     /// <summary>
-    /// DWriteEngine2_EventProvider: one sink on the connection point of DWriteEngine2Events for each handler.
+    /// DWriteEngine2_EventProvider: the events of DWriteEngine2Events over its connection point.
     /// </summary>
-    [ClassInterface(ClassInterfaceType.None)]
-    internal sealed class DWriteEngine2_EventProvider : DWriteEngine2_Event, IDisposable
+    internal sealed class DWriteEngine2_EventProvider : ConnectionPoint_EventProvider, DWriteEngine2_Event
     {
-        // Hashtable to maintain the set of sink helpers for this connection point.
-        private Hashtable m_aEventSinkHelpers = new Hashtable();
-
-        // Connection point for the event.
-        private IConnectionPoint m_connectionPoint = null;
-
-        // Constructor
-        public DWriteEngine2_EventProvider(Object pointContainer)
+        public DWriteEngine2_EventProvider(Object pointContainer) : base(pointContainer, typeof(DWriteEngine2Events).GUID)
         {
-            lock (this)
-            {
-                Guid interfaceID = typeof(DWriteEngine2Events).GUID;
-
-                // Find the connection point.
-                IConnectionPointContainer iConnPointContainer = pointContainer as IConnectionPointContainer;
-                iConnPointContainer.FindConnectionPoint(ref interfaceID, out m_connectionPoint);
-            }
         }
 
-        // Adds an event handler for the sink.
         public event DWriteEngine2_EventHandler Update
         {
-            add { Advise(new DWriteEngine2_SinkHelper { UpdateDelegate = value }, value); }
+            add { Advise(value, new DWriteEngine2_SinkHelper { UpdateDelegate = value }); }
             remove { Unadvise(value); }
-        }
-
-        private void Advise(DWriteEngine2_SinkHelper iSink, Delegate value)
-        {
-            lock (this)
-            {
-                Int32 cookie = -1;
-                m_connectionPoint.Advise(iSink, out cookie);
-
-                // Save away the cookie.
-                iSink.Cookie = cookie;
-
-                // Store the interface in the hashtable.
-                m_aEventSinkHelpers.Add(value, iSink);
-            }
-        }
-
-        private void Unadvise(Delegate value)
-        {
-            lock (this)
-            {
-                DWriteEngine2_SinkHelper iSink = m_aEventSinkHelpers[value] as DWriteEngine2_SinkHelper;
-
-                // Remove the sink.
-                if (iSink != null)
-                {
-                    m_connectionPoint.Unadvise(iSink.Cookie);
-                    m_aEventSinkHelpers.Remove(value);
-                }
-            }
-        }
-
-        ~DWriteEngine2_EventProvider()
-        {
-            Cleanup();
-        }
-
-        public void Dispose()
-        {
-            Cleanup();
-            GC.SuppressFinalize(this);
-        }
-
-        private void Cleanup()
-        {
-            lock (this)
-            {
-                try
-                {
-                    foreach (DWriteEngine2_SinkHelper iSink in m_aEventSinkHelpers.Values)
-                    {
-                        m_connectionPoint.Unadvise(iSink.Cookie);
-                    }
-                    m_aEventSinkHelpers.Clear();
-
-                    Marshal.ReleaseComObject(m_connectionPoint);
-                }
-                catch (SynchronizationLockException)
-                {
-                    // This will occur if we are trying to do a cleanup and
-                    // we don't own the lock.
-                    return;
-                }
-            }
         }
     }
 
@@ -382,20 +221,10 @@ namespace IMAPI2.Interop
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     [TypeLibType(TypeLibTypeFlags.FHidden)]
-    public sealed class DWriteEngine2_SinkHelper : DWriteEngine2Events
+    public sealed class DWriteEngine2_SinkHelper : EventSinkHelper, DWriteEngine2Events
     {
-        // Stores the connection point cookie value.
-        private Int32 m_dwCookie;
-
         // Stores delegate to call when Update of the event interface is invoked.
         public DWriteEngine2_EventHandler UpdateDelegate;
-
-        // Accessor methods
-        public Int32 Cookie
-        {
-            set { m_dwCookie = value; }
-            get { return m_dwCookie; }
-        }
 
         public void Update(Object sender, Object progress)
         {
@@ -409,99 +238,18 @@ namespace IMAPI2.Interop
     #region COM Event Helper
 
     /// <summary>
-    /// DiscFormat2TrackAtOnce_EventProvider: one sink on the connection point of DDiscFormat2TrackAtOnceEvents for each handler.
+    /// DiscFormat2TrackAtOnce_EventProvider: the events of DDiscFormat2TrackAtOnceEvents over its connection point.
     /// </summary>
-    [ClassInterface(ClassInterfaceType.None)]
-    internal sealed class DiscFormat2TrackAtOnce_EventProvider : DiscFormat2TrackAtOnce_Event, IDisposable
+    internal sealed class DiscFormat2TrackAtOnce_EventProvider : ConnectionPoint_EventProvider, DiscFormat2TrackAtOnce_Event
     {
-        // Hashtable to maintain the set of sink helpers for this connection point.
-        private Hashtable m_aEventSinkHelpers = new Hashtable();
-
-        // Connection point for the event.
-        private IConnectionPoint m_connectionPoint = null;
-
-        // Constructor
-        public DiscFormat2TrackAtOnce_EventProvider(Object pointContainer)
+        public DiscFormat2TrackAtOnce_EventProvider(Object pointContainer) : base(pointContainer, typeof(DDiscFormat2TrackAtOnceEvents).GUID)
         {
-            lock (this)
-            {
-                Guid interfaceID = typeof(DDiscFormat2TrackAtOnceEvents).GUID;
-
-                // Find the connection point.
-                IConnectionPointContainer iConnPointContainer = pointContainer as IConnectionPointContainer;
-                iConnPointContainer.FindConnectionPoint(ref interfaceID, out m_connectionPoint);
-            }
         }
 
-        // Adds an event handler for the sink.
         public event DiscFormat2TrackAtOnce_EventHandler Update
         {
-            add { Advise(new DiscFormat2TrackAtOnce_SinkHelper { UpdateDelegate = value }, value); }
+            add { Advise(value, new DiscFormat2TrackAtOnce_SinkHelper { UpdateDelegate = value }); }
             remove { Unadvise(value); }
-        }
-
-        private void Advise(DiscFormat2TrackAtOnce_SinkHelper iSink, Delegate value)
-        {
-            lock (this)
-            {
-                Int32 cookie = -1;
-                m_connectionPoint.Advise(iSink, out cookie);
-
-                // Save away the cookie.
-                iSink.Cookie = cookie;
-
-                // Store the interface in the hashtable.
-                m_aEventSinkHelpers.Add(value, iSink);
-            }
-        }
-
-        private void Unadvise(Delegate value)
-        {
-            lock (this)
-            {
-                DiscFormat2TrackAtOnce_SinkHelper iSink = m_aEventSinkHelpers[value] as DiscFormat2TrackAtOnce_SinkHelper;
-
-                // Remove the sink.
-                if (iSink != null)
-                {
-                    m_connectionPoint.Unadvise(iSink.Cookie);
-                    m_aEventSinkHelpers.Remove(value);
-                }
-            }
-        }
-
-        ~DiscFormat2TrackAtOnce_EventProvider()
-        {
-            Cleanup();
-        }
-
-        public void Dispose()
-        {
-            Cleanup();
-            GC.SuppressFinalize(this);
-        }
-
-        private void Cleanup()
-        {
-            lock (this)
-            {
-                try
-                {
-                    foreach (DiscFormat2TrackAtOnce_SinkHelper iSink in m_aEventSinkHelpers.Values)
-                    {
-                        m_connectionPoint.Unadvise(iSink.Cookie);
-                    }
-                    m_aEventSinkHelpers.Clear();
-
-                    Marshal.ReleaseComObject(m_connectionPoint);
-                }
-                catch (SynchronizationLockException)
-                {
-                    // This will occur if we are trying to do a cleanup and
-                    // we don't own the lock.
-                    return;
-                }
-            }
         }
     }
 
@@ -510,20 +258,10 @@ namespace IMAPI2.Interop
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     [TypeLibType(TypeLibTypeFlags.FHidden)]
-    public sealed class DiscFormat2TrackAtOnce_SinkHelper : DDiscFormat2TrackAtOnceEvents
+    public sealed class DiscFormat2TrackAtOnce_SinkHelper : EventSinkHelper, DDiscFormat2TrackAtOnceEvents
     {
-        // Stores the connection point cookie value.
-        private Int32 m_dwCookie;
-
         // Stores delegate to call when Update of the event interface is invoked.
         public DiscFormat2TrackAtOnce_EventHandler UpdateDelegate;
-
-        // Accessor methods
-        public Int32 Cookie
-        {
-            set { m_dwCookie = value; }
-            get { return m_dwCookie; }
-        }
 
         public void Update(Object sender, Object progress)
         {
