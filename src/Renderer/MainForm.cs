@@ -48,8 +48,7 @@ namespace Renderer
             MsftDiscMaster2 discMaster = new MsftDiscMaster2();
             for (int i = 0; i < discMaster.Count; i++)
             {
-                MsftDiscRecorder2 recorder = new MsftDiscRecorder2();
-                recorder.InitializeDiscRecorder(discMaster[i]);
+                MsftDiscRecorder2 recorder = Recorder(discMaster[i]);
                 recorders.Add(discMaster[i]);
                 recorderList.Items.Add(recorder.VendorId + " " + recorder.ProductId);
             }

@@ -12,9 +12,6 @@ namespace VLCInterface
         public static extern IntPtr libvlc_new(int argc, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.LPStr)] string[] argv);
 
         [DllImport("libvlc")]
-        public static extern void libvlc_release(IntPtr instance);
-
-        [DllImport("libvlc")]
         public static extern IntPtr libvlc_media_new_path(IntPtr instance, [MarshalAs(UnmanagedType.LPStr)] string path);
 
         [DllImport("libvlc")]
@@ -22,9 +19,6 @@ namespace VLCInterface
 
         [DllImport("libvlc")]
         public static extern IntPtr libvlc_media_player_new_from_media(IntPtr media);
-
-        [DllImport("libvlc")]
-        public static extern void libvlc_media_player_release(IntPtr player);
 
         [DllImport("libvlc")]
         public static extern void libvlc_media_player_set_media(IntPtr player, IntPtr media);

@@ -30,7 +30,5 @@ namespace IMAPI2.Interop
         public string VendorId => "Stand-in";
 
         public string ProductId => "Image recorder";
-
-        public object[] VolumePathNames => new object[] { Disc };
     }
 }

@@ -9,7 +9,7 @@ using DiscUtils.Iso9660;
 
 namespace IMAPI2.Interop
 {
-    public class MsftFileSystemImage : IFileSystemImage, DFileSystemImage_Event
+    public class MsftFileSystemImage : IFileSystemImage
     {
         readonly Tree root = new Tree();
 
@@ -18,8 +18,6 @@ namespace IMAPI2.Interop
         public string VolumeName { get; set; }
 
         public FsiFileSystems FileSystemsToCreate { get; set; } = FsiFileSystems.FsiFileSystemISO9660;
-
-        public event DFileSystemImage_EventHandler Update;
 
         public void ChooseImageDefaults(IDiscRecorder2 discRecorder)
         {

@@ -51,7 +51,7 @@ namespace IMAPI2.Interop {
   }
 
   /// <summary>
-  /// One recorder: its vendor, product and the drive paths of its disc.
+  /// One recorder: its vendor and product.
   /// </summary>
   [ComImport, Guid("27354133-7F64-5B0F-8F00-5D77AFBE261E"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
   public interface IDiscRecorder2
@@ -64,9 +64,6 @@ namespace IMAPI2.Interop {
 
     [DispId(0x202)]
     string ProductId { get; }
-
-    [DispId(0x205)]
-    object[] VolumePathNames { get; }
   }
 
   #endregion
