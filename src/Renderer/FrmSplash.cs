@@ -17,6 +17,7 @@ namespace Img_App
             BackColor = Color.FromArgb(70, 70, 70);
             Controls.Add(new Label { Text = Application.ProductName, Font = new Font("Arial", 28), ForeColor = Color.White, Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter });
             Show();
+            Application.DoEvents();
             Refresh();
         }
     }
