@@ -919,9 +919,6 @@ namespace Renderer
                     Bit_combo.Items.Clear();
                     Aspect_combo.Items.Clear();
                     Channel_Combo.Items.Clear();
-                    // These labels have a space ("WMV 7", "WMV 8", "WMAV 2"), while cases 0 and 12
-                    // use "WMV7", "WMV8" and "WMAV2". Any code that compares codec text treats
-                    // these as different strings.
                     Vcodec_Combo.Items.AddRange(new object[] {
 			        "MS-MPEG4-V1",
 			        "MS-MPEG4-V2",
@@ -987,8 +984,7 @@ namespace Renderer
                     Aspect_combo.Enabled = false;
                     Channel_Combo.Items.Clear();
                     // A single codec entry, which the index-0 selection below picks, so the user
-                    // has no other choice. It is lower case ("ac3"), while other cases use "AC3".
-                    // A case-sensitive comparison sees these as different values.
+                    // has no other choice.
                     Acodec_combo.Items.AddRange(new object[] {
 			        "ac3"});
                     Frequency_Combo.Items.AddRange(new object[] {

@@ -552,18 +552,21 @@ namespace Renderer
 					this.codec_text.Text = "rv20";
 						break;
 						
+				case "WMV 7":
 				case "WMV7":
 					this.codec_text.Text = "wmv1";
 					Frame_combo.Items.Clear();
 					Frame_combo.Items.AddRange(new object[] { "23.976", "25", "29.97", "30"});
 					break;
 
+				case "WMV 8":
 				case "WMV8":
 					this.codec_text.Text = "wmv2";
 					Frame_combo.Items.Clear();
 					Frame_combo.Items.AddRange(new object[] { "23.976", "25", "29.97", "30"});
 					break;
 					
+				case "WMV 9":
 				case "WMV9":
 					this.codec_text.Text = "wmv3";
 					Frame_combo.Items.Clear();
@@ -736,6 +739,7 @@ namespace Renderer
 
 					break;
 
+				case "ac3":
 				case "AC3":
 					this.Audio_Codec.Text = "ac3";
 						Frequency_Combo.Items.Clear();
@@ -753,6 +757,7 @@ namespace Renderer
 						Audio_Combo.Items.AddRange(new object[] { "48", "76", "64", "96", "113", "128", "160", "192", "224", "256", "320", "384", "448"});
 						break;
 
+				case "ADCM IMA":
 				case "ADPCM IMA WAV":
 					this.Audio_Codec.Text = "adpcm_ima_wav";
 					Channel_Combo.Items.Clear();
@@ -764,6 +769,7 @@ namespace Renderer
 					Audio_Combo.Items.AddRange(new object[] { "176"});
 					break;
 
+				case "ADCM Microsoft":
 				case "ADPCM MICROSOFT":
 					this.Audio_Codec.Text = "adpcm_ms";
 					Channel_Combo.Items.Clear();
@@ -817,6 +823,7 @@ namespace Renderer
 					Audio_Combo.Items.AddRange(new object[] { "32", "48", "76", "64", "96", "113", "128", "160", "192", "224", "256", "320"});
 					break;
 
+				case "WMAV 2":
 				case "WMAV2":
 					this.Audio_Codec.Text = "wmav2";
 					Channel_Combo.Items.Clear();
@@ -830,6 +837,10 @@ namespace Renderer
 				// WAV changes only the codec text and keeps all default lists.
 				case "WAV":
 					this.Audio_Codec.Text = "wavpack";
+					break;
+
+				case "wav(pcm u8)":
+					this.Audio_Codec.Text = "pcm_u8";
 					break;
 
 				case "WMAV 3":

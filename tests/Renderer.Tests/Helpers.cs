@@ -88,6 +88,15 @@ namespace Renderer.Tests
             return path;
         }
 
+        /// <summary>What ffprobe prints for the given entries of file, one value a line.</summary>
+        public static string Probe(string file, string entries)
+        {
+            var p = Process.Start(new ProcessStartInfo("ffprobe", "-v error " + entries + " -of csv=p=0 \"" + file + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            string s = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return s.Trim();
+        }
+
         public static string NewFolder()
         {
             string d = Path.Combine(Path.GetTempPath(), "renderer-tests", Guid.NewGuid().ToString("N"));

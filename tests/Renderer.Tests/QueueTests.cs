@@ -107,6 +107,44 @@ namespace Renderer.Tests
         }
 
         [Fact]
+        public void Codec_labels_of_wmv_ac3_and_wav_set_the_codec_box()
+        {
+            var f = WithFiles(Ui.Clip("a.avi"));
+            string dir = Ui.NewFolder();
+            Ui.Get<TextBox>(f, "Output_Folder").Text = dir;
+            Ui.Get<CheckBox>(f, "Use_Preset").Checked = false;
+            void Format(string format)
+            {
+                Ui.Get<ComboBox>(f, "format_combo").SelectedItem = format;
+                Ui.Call(f, "formatchanged", null, EventArgs.Empty);
+            }
+            string Pick(string list, string label, string handler, string box)
+            {
+                Ui.Get<ComboBox>(f, list).SelectedItem = label;
+                Ui.Call(f, handler, null, EventArgs.Empty);
+                return Ui.Get<TextBox>(f, box).Text;
+            }
+            string Video(string label) => Pick("Vcodec_Combo", label, "Video_codec_Changed", "codec_text");
+            string Audio(string label) => Pick("Acodec_combo", label, "acodec_changed_commit", "Audio_Codec");
+            Format("wmv");
+            Assert.Equal("wmv1", Video("WMV 7"));
+            Assert.Equal("wmv2", Video("WMV 8"));
+            Assert.Equal("wmv3", Video("WMV 9"));
+            Assert.Equal("wmav2", Audio("WMAV 2"));
+            Format("wav");
+            Assert.Equal("adpcm_ima_wav", Audio("ADCM IMA"));
+            Assert.Equal("adpcm_ms", Audio("ADCM Microsoft"));
+            Assert.Equal("pcm_u8", Audio("wav(pcm u8)"));
+            Format("ac3");
+            Assert.Equal("ac3", Ui.Get<TextBox>(f, "Audio_Codec").Text);
+            Ui.Get<ComboBox>(f, "Frequency_Combo").SelectedItem = "48000";
+            Convert(f);
+            Assert.Equal("Success", f.listView1.Items[0].SubItems[1].Text);
+            Assert.Equal("ac3", Ui.Probe(Path.Combine(dir, "a.ac3"), "-show_entries stream=codec_name"));
+            f.Close();
+        }
+
+        [Fact]
         public void A_preset_group_fills_the_presets_and_a_preset_the_fields()
         {
             var f = Ui.Start();
