@@ -356,7 +356,7 @@ namespace Renderer
                     }
 
                     intime = " -ss " + ss[0];
-                    Outtime = " -t " + ss[1];
+                    Outtime = " -to " + ss[1];
 
                     a = uith.GetQueueTaskText1(uith.GetSelectQueueTaskText1());
 
@@ -407,12 +407,12 @@ namespace Renderer
                     tt = ss[1];
                     gg = tt.Replace(":", "");
                     string mm = gg.Replace(".", "");
-                    originalTrim += (int.Parse(mm) - int.Parse(ff)) / 100000;
+                    originalTrim += (int)((long.Parse(mm) - long.Parse(ff)) / 100000);
 
                     uith.SetQueueTaskText1(0);
 
                     QExecuter.subclip(ss[0], ss[1]);
-                    uith.SetQueueTaskText1((int.Parse(mm) - int.Parse(ff)) / 100000);
+                    uith.SetQueueTaskText1((int)((long.Parse(mm) - long.Parse(ff)) / 100000));
 
                     // count only advances after subclip returns. A segment that throws therefore
                     // does not use up an intermediate number.
@@ -438,13 +438,11 @@ namespace Renderer
             // DoWork.
             if (File.Exists(outputFile + QExecuter.b.Remove(QExecuter.b.IndexOf(".")) + format.Replace(" ", "").Replace("-f", ".")))
             {
+                QExecuter.rename_file = QExecuter.b;
                 Rename__Form Rname = new Rename__Form(this);
                 Rname.ShowDialog();
-
+                QExecuter.b = QExecuter.rename_file;
             }
-            // FileMode.Append creates the file if it is missing and writes after any existing
-            // bytes. Any file already at that path therefore gets the joined data added to its
-            // end.
             System.IO.FileStream w = null;
 
             // open the output file for appending (create it if missing)
@@ -644,7 +642,7 @@ namespace Renderer
                     }
 
                     intime = " -ss " + ss[0];
-                    Outtime = " -t " + ss[1];
+                    Outtime = " -to " + ss[1];
 
                     a = uith.GetSelectQueueTaskText();
 
@@ -656,8 +654,10 @@ namespace Renderer
                     outputFile = Output_Folder.Text + "\\";
                     if (File.Exists(outputFile + QExecuter.b.Remove(QExecuter.b.IndexOf(".")) + format.Replace(" ", "").Replace("-f", ".")))
                     {
+                        QExecuter.rename_file = QExecuter.b;
                         Rename__Form Rname = new Rename__Form(this);
                         Rname.ShowDialog();
+                        QExecuter.b = QExecuter.rename_file;
                     }
 
                     // The output name is the queued file name up to its first '.', then the
@@ -709,9 +709,9 @@ namespace Renderer
                     string mm = gg.Replace(".", "");
                     // Each time becomes an integer by dropping ':' and '.' from the digits, so
                     // "00:02:10.500" gives 210500 and "00:01:05.250" gives 105250. The difference,
-                    // 105250, divided by 100000 in integer arithmetic gives 1. int.Parse accepts
+                    // 105250, divided by 100000 in integer arithmetic gives 1. long.Parse accepts
                     // the leading and trailing spaces that the " to " split leaves behind.
-                    uith.SetQueueTaskText((int.Parse(mm) - int.Parse(ff)) / 100000);
+                    uith.SetQueueTaskText((int)((long.Parse(mm) - long.Parse(ff)) / 100000));
 
                     uith.SetQueueTaskText1(0);
                     QExecuter.subclip(ss[0], ss[1]);

@@ -221,10 +221,10 @@ namespace Renderer
             // with no dot makes IndexOf return -1, and Remove then throws.
             if (File.Exists(outputFile + QExecuter.b.Remove(QExecuter.b.IndexOf(".")) + format.Replace(" ", "").Replace("-f", ".")))
             {
-                QExecuter.QueueThread.Abort();
+                QExecuter.rename_file = QExecuter.b;
                 Rename__Form f = new Rename__Form(this);
                 f.ShowDialog();
-                f.Show();
+                QExecuter.b = QExecuter.rename_file;
             }
 
             // These containers are removed from the -f switch so that FFmpeg takes the container

@@ -63,52 +63,67 @@ namespace Renderer.Tests
             f.Close();
         }
 
-        [Fact]
-        public void Join_cuts_the_checked_segments_into_one_file()
+        /// <summary>Puts checked segments into checkedListBox1 as Mark writes them.</summary>
+        static void Segments(MainFrm f, params string[] items)
         {
-            var f = Manual(Ui.Clip("long.avi", seconds: 10), "mpg", "MPEG-1", "MP2", out string dir);
-            Mark(f);
+            foreach (string s in items)
+                f.checkedListBox1.Items.Add(s, true);
+        }
+
+        const string Early = "00:00:04.0000000 to 00:00:06.0000000", Late = "00:02:16.0000000 to 00:02:18.0000000";
+
+        static double Seconds(string file) => double.Parse(Ui.Probe(file, "-show_entries format=duration"), System.Globalization.CultureInfo.InvariantCulture);
+
+        [Fact]
+        public void Join_cuts_each_checked_segment_from_start_to_end_into_one_file_and_renames_on_a_clash()
+        {
+            var f = Manual(Ui.Clip("longer.avi", seconds: 150), "mpg", "MPEG-1", "MP2", out string dir);
+            Segments(f, Early, Late);
             Ui.Click(f, "button9_Click_1");
             Assert.True(Idle(f, "backgroundWorker1"));
-            string second = f.checkedListBox1.Items[1].ToString();
-            Assert.Equal(" -ss " + second.Substring(0, second.IndexOf(" to ") + 1), f.intime);
-            Assert.Equal(" -t  " + second.Substring(second.IndexOf(" to ") + 4), f.Outtime);
-            string joined = Path.Combine(dir, "long.mpg");
-            Assert.True(new FileInfo(joined).Length > 10000);
+            Assert.Equal(" -ss 00:02:16.0000000 ", f.intime);
+            Assert.Equal(" -to  00:02:18.0000000", f.Outtime);
+            string joined = Path.Combine(dir, "longer.mpg");
+            Assert.InRange(int.Parse(Ui.Probe(joined, "-count_frames -select_streams v -show_entries stream=nb_read_frames")), 95, 105);
             Assert.False(Directory.Exists(Path.Combine(Ui.Dir, "temp")));
+
+            long length = new FileInfo(joined).Length;
+            string seen = Ui.Answer(() => Ui.Click(f, "button9_Click_1"), d => { d.Controls.OfType<TextBox>().First().Text = "longer_2.avi"; d.AcceptButton.PerformClick(); });
+            Assert.Contains("longer.avi", seen);
+            Assert.True(Idle(f, "backgroundWorker1"));
+            Assert.Equal(length, new FileInfo(Path.Combine(dir, "longer_2.mpg")).Length);
+            Assert.Equal(length, new FileInfo(joined).Length);
             f.Close();
         }
 
         [Fact]
-        public void Clips_writes_each_checked_segment_as_a_numbered_file()
+        public void Clips_writes_each_checked_segment_as_a_numbered_file_of_its_marked_length()
         {
-            var f = Manual(Ui.Clip("long.avi", seconds: 10), "avi", "MPEG-4", "MP3", out string dir);
-            Mark(f);
+            var f = Manual(Ui.Clip("longer.avi", seconds: 150), "avi", "MPEG-4", "MP3", out string dir);
+            Segments(f, Early, Late);
             Ui.Click(f, "button10_Click_1");
             Assert.True(Idle(f, "backgroundWorker2"));
             Assert.Contains("-f avi", f.cmd);
-            Assert.EndsWith("long1.avi\"", f.cmd);
-            Assert.True(new FileInfo(Path.Combine(dir, "long0.avi")).Length > 1000);
-            Assert.True(new FileInfo(Path.Combine(dir, "long1.avi")).Length > 1000);
+            Assert.EndsWith("longer1.avi\"", f.cmd);
+            Assert.InRange(Seconds(Path.Combine(dir, "longer0.avi")), 1.8, 2.3);
+            Assert.InRange(Seconds(Path.Combine(dir, "longer1.avi")), 1.8, 2.3);
             f.Close();
         }
 
-        static double Seconds(string file)
-        {
-            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("ffprobe", "-v error -show_entries format=duration -of csv=p=0 \"" + file + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
-            string s = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            return double.Parse(s.Trim(), System.Globalization.CultureInfo.InvariantCulture);
-        }
-
         [Fact]
-        public void Three_fps_re_encodes_through_frames_and_removes_temp()
+        public void Three_fps_re_encodes_through_frames_removes_temp_and_renames_on_a_clash()
         {
             var f = Manual(Ui.Clip("a.avi"), "avi", "MPEG-4", "MP3", out string dir);
             Ui.Click(f, "button13_Click");
             Assert.True(Idle(f, "backgroundWorker3"));
             string output = Path.Combine(dir, "a.avi");
             Assert.InRange(Seconds(output), 1.5, 3.0);
+            Assert.False(Directory.Exists(Path.Combine(Ui.Dir, "temp")));
+
+            string seen = Ui.Answer(() => Ui.Click(f, "button13_Click"), d => { d.Controls.OfType<TextBox>().First().Text = "a_2.avi"; d.AcceptButton.PerformClick(); });
+            Assert.Contains("a.avi", seen);
+            Assert.True(Idle(f, "backgroundWorker3"));
+            Assert.InRange(Seconds(Path.Combine(dir, "a_2.avi")), 1.5, 3.0);
             Assert.False(Directory.Exists(Path.Combine(Ui.Dir, "temp")));
             f.Close();
         }
