@@ -398,7 +398,7 @@ namespace Renderer
 				case "Raw Dv for PAL  Fullscreen":
 					format="-f dv";
 
-				target="-target ntsc-dv";
+				target="-target pal-dv";
 				aspect="-aspect 4:3";
 				break;
 					
@@ -438,7 +438,7 @@ namespace Renderer
 				videoFrame="-r 29.97 ";
 				size="-s 352x480";
 				
-				aspect="-aspect 4:3";
+				aspect="-aspect 16:9";
 				videoCodec="-vcodec mpeg2video";
 				
 					Videobitrate="-b 4000kb";
@@ -948,6 +948,8 @@ namespace Renderer
 						audioCodec="-acodec libfaac";
 						audioFrequency="-ar 16000";
 						audioBitrate="-ab 32kb";
+						break;
+				case "3GPP H.264 320X240 16:9 AAC stereo":
 					format="-f 3gp";
 					videoFrame="-r 15 ";
 					Videobitrate="-b 128kb";
@@ -1000,8 +1002,9 @@ namespace Renderer
 					videoFrame="-r 15 ";
 					Videobitrate="-b 128kb";
 					vtag="-coder 1 -flags +loop -cmp +chroma -partitions +parti4x4+partp8x8+partb8x8 -me_method hex -subq 6 -me_range 16 -g 250 -keyint_min 25 -sc_threshold 40 -i_qfactor 0.71 -b_strategy 1 -threads 0";
-					size="-s 426x240";
-					// The two pads add up to 30 + 30 = 60 extra rows on top of the 240-row scale.
+					size="-s 320x180";
+					// The two pads add up to 30 + 30 = 60 extra rows on top of the 180-row scale,
+					// which gives 320x240.
 					cropTop="-padtop 30";
 					cropbottom="-padbottom 30";
 					videoCodec="-vcodec libx264";
@@ -1555,7 +1558,7 @@ namespace Renderer
 				videoFrame="-r 29.97";
 				size="-s 320x240";
 				
-				aspect="-aspect 16:9";
+				aspect="-aspect 4:3";
 				videoCodec="-vcodec mpeg2video";
 					Videobitrate="-b 600kb";
 					vtag="-strict -1";
@@ -1957,9 +1960,9 @@ namespace Renderer
 			// text set at the top.
 			if(b.Length-1>0)
 			AspectH.Text=b[b.Length-1].ToString();
-			// The frame-rate box reads the framerate field, while the presets above put "-r"
-			// values into videoFrame.
-			Fr_rate.Text=framerate.Replace("-r","");
+			// The presets above put their "-r" values into videoFrame, so the frame-rate box shows
+			// that field.
+			Fr_rate.Text=videoFrame.Replace("-r","");
 			// Replace removes every "-b" in the string. A normal value such as "-b 1500kb" shows
 			// as " 1500kb".
 			Bit_rate.Text=Videobitrate.Replace("-b","");

@@ -33,21 +33,21 @@ namespace Renderer
             {
                 button5.Enabled = false;
 
+                // Cleared here so a switch left on "Default" or disabled, or an empty preset box,
+                // adds nothing, and no value from a previous run is reused.
+                format = "";
+                audioChannel = "";
+                audioFrequency = "";
+                audioBitrate = "";
+                size = "";
+                aspect = "";
+                framerate = "";
+                Videobitrate = "";
+                videoCodec = "";
+                audioCodec = "";
                 //Check if use preset is clicked
                 if (Use_Preset.Checked == false)
                 {
-                    // Cleared here so a switch left on "Default" or disabled adds nothing, and no
-                    // value from a previous run is reused.
-                    format = "";
-                    audioChannel = "";
-                    audioFrequency = "";
-                    audioBitrate = "";
-                    size = "";
-                    aspect = "";
-                    framerate = "";
-                    Videobitrate = "";
-                    videoCodec = "";
-                    audioCodec = "";
                     //format
                     if (format_combo.SelectedItem != null)
                     {
@@ -132,7 +132,7 @@ namespace Renderer
                     //video bitrate
                     if ((Bit_combo.SelectedItem != null))
                     {
-                        if ((Frame_combo.Enabled == true))
+                        if ((Bit_combo.Enabled == true))
                         {
                             if (Bit_combo.SelectedItem.ToString() != "Default")
                             {
@@ -242,6 +242,9 @@ namespace Renderer
                     }
                 }
 
+                // An empty folder box falls back to the default folder on the desktop.
+                if (Output_Folder.Text == "")
+                    Output_Folder.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\Converted_Films";
                 //make output directory if not exists
                 if (!Directory.Exists(Output_Folder.Text))
                 {
@@ -378,6 +381,7 @@ namespace Renderer
                 // full pipe while this thread waits for it to exit.
                 string vq = errorreader.ReadToEnd();
                 proc.WaitForExit();
+                proc.Dispose();
             }
         }
 
@@ -387,11 +391,9 @@ namespace Renderer
 
             DLGOpen_Out.SelectedPath = System.IO.Directory.GetCurrentDirectory();
 
-            DLGOpen_Out.ShowDialog(this);
-
-            // An empty selection falls back to a "Converted_Films" folder on the desktop, which
-            // button5 creates if it is missing.
-            if (DLGOpen_Out.SelectedPath.Length > 0)
+            // A cancelled dialog or an empty selection falls back to a "Converted_Films" folder on
+            // the desktop, which button5 creates if it is missing.
+            if (DLGOpen_Out.ShowDialog(this) == DialogResult.OK && DLGOpen_Out.SelectedPath.Length > 0)
             {
 
 

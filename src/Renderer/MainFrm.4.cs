@@ -61,10 +61,11 @@ namespace Renderer
             // ToString throws a NullReferenceException. Substring(0, Length) returns the whole
             // item text, so the label shows the full format name.
             Output_format.Text = format_combo.SelectedItem.ToString().Substring(0, format_combo.SelectedItem.ToString().Length);
-            // Every list is re-enabled before the switch because the audio-only cases disable the
-            // video lists and case 10 disables the audio lists. Without this, picking one of those
-            // formats and then a video format would leave the lists greyed out. The cases count on
-            // starting from this all-enabled state and only turn off what their format cannot use.
+            // Every list and the bitrate and size boxes are re-enabled before the switch because
+            // the audio-only cases disable the video lists and case 10 disables the audio lists.
+            // Without this, picking one of those formats and then a video format would leave the
+            // lists greyed out. The cases count on starting from this all-enabled state and only
+            // turn off what their format cannot use.
             Vcodec_Combo.Enabled = true;
             Acodec_combo.Enabled = true;
             Audio_Combo.Enabled = true;
@@ -74,6 +75,9 @@ namespace Renderer
             Channel_Combo.Enabled = true;
             Bit_combo.Enabled = true;
             Size_Combo.Enabled = true;
+            Bit_rate.Enabled = true;
+            SizeW.Enabled = true;
+            SizeH.Enabled = true;
             // Both check boxes are cleared on every format change, whatever the new format is.
             checkBox1.Checked = false;
             checkBox2.Checked = false;
@@ -1405,6 +1409,7 @@ namespace Renderer
                     break;
                 case 11:
                     Vcodec_Combo.Items.Clear();
+                    Acodec_combo.Items.Clear();
                     Frame_combo.Items.Clear();
                     Aspect_combo.Items.Clear();
                     Bit_combo.Items.Clear();

@@ -60,8 +60,8 @@ namespace Renderer
 		/// </summary>
 		private void button3_Click(object sender, System.EventArgs e)
 		{
-			// The catch swallows every exception, so a Kill that throws leaves the list cleared
-			// and the indexes reset but any process after the failing one alive.
+			// The catch swallows every exception. The first Kill has a catch of its own, so a
+			// process that never started or has exited does not keep the second one alive.
 			try
 			{
 				this.listView1.Items.Clear();
@@ -69,7 +69,7 @@ namespace Renderer
 				// 1.
 				this.QExecuter.currTask = 0;
 				this.QExecuter.currTask1 = 1;
-				this.QExecuter.proc.Kill();
+				try { this.QExecuter.proc.Kill(); } catch(Exception){}
 				this.QExecuter.proc1.Kill();
 			}
 			catch(Exception){}
@@ -163,6 +163,7 @@ namespace Renderer
 			// it closes.
 			MainForm v = new MainForm(this.Output_Folder.Text);
 			v.ShowDialog();
+			v.Dispose();
                         
 		}
 
@@ -506,7 +507,7 @@ namespace Renderer
 					Frame_combo.Items.Clear();
 					Frame_combo.Items.AddRange(new object[] {"23.976","25","29.97","30"});
 					this.codec_text.Text = "";
-					target = "-pix_fmt rgb2";
+					target = "-pix_fmt rgb24";
 					break;
 					
 				case "M-JPEG" :
@@ -814,7 +815,7 @@ namespace Renderer
 					break;
 
 				case "VIRBOS":
-					this.Audio_Codec.Text = "virbos";
+					this.Audio_Codec.Text = "vorbis";
 					Channel_Combo.Items.Clear();
 					Audio_Combo.Items.Clear();
 					Frequency_Combo.Items.Clear();
@@ -836,7 +837,7 @@ namespace Renderer
 
 				// WAV changes only the codec text and keeps all default lists.
 				case "WAV":
-					this.Audio_Codec.Text = "wavpack";
+					this.Audio_Codec.Text = "pcm_s16le";
 					break;
 
 				case "wav(pcm u8)":
@@ -866,7 +867,7 @@ namespace Renderer
 					break;
 
 				case "wav(pcm 16 big -endian)":
-					this.Audio_Codec.Text = "pcm_b16le";
+					this.Audio_Codec.Text = "pcm_s16be";
 					Channel_Combo.Items.Clear();
 					Audio_Combo.Items.Clear();
 					Frequency_Combo.Items.Clear();

@@ -151,8 +151,9 @@ namespace Renderer
                 {
                     // A click is mapped to a position in proportion to its X offset. With Maximum
                     // 600000, width 400 and X 100, the result is 150000. Multiplying before
-                    // dividing keeps the integer result from truncating Maximum / Width first.
-                    player.setprogress = ((ProgressBar)sender).Maximum * e.X / ((ProgressBar)sender).Size.Width;
+                    // dividing keeps the integer result from truncating Maximum / Width first, and
+                    // the product is a long so that a long video does not overflow it.
+                    player.setprogress = (long)((ProgressBar)sender).Maximum * e.X / ((ProgressBar)sender).Size.Width;
                     player.Pause();
                     progressBar2.Value = (int)player.setprogress;
                     player.Play();
@@ -233,8 +234,8 @@ namespace Renderer
 
             // In manual mode, each option is taken from its combo only when that combo is enabled
             // and has a selection. "Default", "Lossless" and "Same Size" leave the option unset.
-            // These lines only assign, so a field keeps any value it had from an earlier run when
-            // the combo now shows Default.
+            // The options are cleared first, so no value from an earlier run is reused.
+            format = audioChannel = audioFrequency = audioBitrate = size = aspect = framerate = Videobitrate = videoCodec = audioCodec = "";
             if (Use_Preset.Checked == false)
             {
                 if (format_combo.SelectedItem != null)
@@ -266,7 +267,7 @@ namespace Renderer
 
 
 
-                if (Bit_combo.SelectedItem != null && Frame_combo.Enabled == true)
+                if (Bit_combo.SelectedItem != null && Bit_combo.Enabled == true)
                     if (Bit_combo.SelectedItem.ToString() != "Default")
                         Videobitrate = "-b" + ' ' + Bit_combo.SelectedItem + "k";
 
@@ -305,9 +306,9 @@ namespace Renderer
             }
             richTextBox1.Visible = true;
             checkedListBox1.Visible = false;
-            // RunWorkerAsync throws InvalidOperationException if the worker is still busy with an
-            // earlier join.
-            backgroundWorker1.RunWorkerAsync();
+            // A click while an earlier join still runs starts nothing.
+            if (!backgroundWorker1.IsBusy)
+                backgroundWorker1.RunWorkerAsync();
 
         }
         //execuejoin execution starts here
@@ -420,7 +421,7 @@ namespace Renderer
                 }
                 catch (System.Exception ex)
                 {
-
+                    MessageBox.Show(ex.Message);
                 }
 
                 j++;
@@ -431,22 +432,22 @@ namespace Renderer
             int st = uith.GetSelectQueueTaskText1();
             QExecuter.b = uith.GetQueueTaskText(st);
             uith.SetQueueTaskText1(0);
-            outputFile = Output_Folder.Text + "\\";
-            // Remove(IndexOf(".")) keeps everything before the first dot, so "my.clip.avi" becomes
-            // "my". A name with no dot makes IndexOf return -1, and Remove throws
-            // ArgumentOutOfRangeException. Here that is outside any try, so it ends the worker's
-            // DoWork.
-            if (File.Exists(outputFile + QExecuter.b.Remove(QExecuter.b.IndexOf(".")) + format.Replace(" ", "").Replace("-f", ".")))
+            // This runs on the worker thread, so the form's controls and the dialog are reached
+            // through Invoke on the UI thread.
+            Invoke((MethodInvoker)(() => outputFile = Output_Folder.Text + "\\"));
+            // GetFileNameWithoutExtension drops only the last extension, so "my.clip.avi" becomes
+            // "my.clip".
+            if (File.Exists(outputFile + Path.GetFileNameWithoutExtension(QExecuter.b) + format.Replace(" ", "").Replace("-f", ".")))
             {
                 QExecuter.rename_file = QExecuter.b;
                 Rename__Form Rname = new Rename__Form(this);
-                Rname.ShowDialog();
+                Invoke((MethodInvoker)(() => Rname.ShowDialog()));
                 QExecuter.b = QExecuter.rename_file;
             }
             System.IO.FileStream w = null;
 
             // open the output file for appending (create it if missing)
-            w = System.IO.File.Open(outputFile + QExecuter.b.Remove(QExecuter.b.IndexOf(".")) + format.Replace(" ", "").Replace("-f", "."), System.IO.FileMode.Append);
+            w = System.IO.File.Open(outputFile + Path.GetFileNameWithoutExtension(QExecuter.b) + format.Replace(" ", "").Replace("-f", "."), System.IO.FileMode.Append);
 
             // Every file found in temp is appended, in the order Directory.GetFiles returns them.
             // Each one is copied in a single Read and Write of its full length.
@@ -491,7 +492,7 @@ namespace Renderer
                 
             }
             Directory.Delete(Application.StartupPath + "\\temp");
-            this.UseWaitCursor = false;
+            Invoke((MethodInvoker)(() => this.UseWaitCursor = false));
 
         }
         //Kill the running encoder processes when the form closes
@@ -503,8 +504,9 @@ namespace Renderer
 
 
                 // Kill throws for a process that never started or has already exited. Those
-                // exceptions are swallowed here.
-                QExecuter.proc.Kill();
+                // exceptions are swallowed here, the first one on its own so that the second
+                // process is still killed.
+                try { QExecuter.proc.Kill(); } catch (System.Exception) { }
                 QExecuter.proc1.Kill();
 
 
@@ -533,6 +535,7 @@ namespace Renderer
 
             // This option building matches the join path. The same sentinels are skipped, and "k"
             // is added only to manual bitrates.
+            format = audioChannel = audioFrequency = audioBitrate = size = aspect = framerate = Videobitrate = videoCodec = audioCodec = "";
             if (Use_Preset.Checked == false)
             {
                 if (format_combo.SelectedItem != null)
@@ -564,7 +567,7 @@ namespace Renderer
 
 
 
-                if (Bit_combo.SelectedItem != null && Frame_combo.Enabled == true)
+                if (Bit_combo.SelectedItem != null && Bit_combo.Enabled == true)
                     if (Bit_combo.SelectedItem.ToString() != "Default")
                         Videobitrate = "-b" + ' ' + Bit_combo.SelectedItem + "k";
 
@@ -598,9 +601,9 @@ namespace Renderer
                     Videobitrate = "-b" + ' ' + Bit_rate.Text;
             }
             richTextBox1.Visible = true;
-            // As with the join, starting this while backgroundWorker2 is busy throws
-            // InvalidOperationException.
-            backgroundWorker2.RunWorkerAsync();
+            // As with the join, a click while backgroundWorker2 is busy starts nothing.
+            if (!backgroundWorker2.IsBusy)
+                backgroundWorker2.RunWorkerAsync();
 
         }
         /// <summary>
@@ -651,16 +654,17 @@ namespace Renderer
                     QExecuter.b = uith.GetQueueTaskText(st);
 
 
-                    outputFile = Output_Folder.Text + "\\";
-                    if (File.Exists(outputFile + QExecuter.b.Remove(QExecuter.b.IndexOf(".")) + format.Replace(" ", "").Replace("-f", ".")))
+                    Invoke((MethodInvoker)(() => outputFile = Output_Folder.Text + "\\"));
+                    // The check looks for this segment's numbered output name.
+                    if (File.Exists(outputFile + Path.GetFileNameWithoutExtension(QExecuter.b) + count.ToString() + format.Replace(" ", "").Replace("-f", ".")))
                     {
                         QExecuter.rename_file = QExecuter.b;
                         Rename__Form Rname = new Rename__Form(this);
-                        Rname.ShowDialog();
+                        Invoke((MethodInvoker)(() => Rname.ShowDialog()));
                         QExecuter.b = QExecuter.rename_file;
                     }
 
-                    // The output name is the queued file name up to its first '.', then the
+                    // The output name is the queued file name without its extension, then the
                     // segment number, then the extension. For example, "clip.avi" with "-f mp4"
                     // and count 0 gives "clip0.mp4" in Output_Folder.
                     cmd = " -i " + "\"" + a.ToString() + "\"" + ' ' + deinterlace + ' ' + ' ' + intime + ' ' + Outtime
@@ -696,7 +700,7 @@ namespace Renderer
                                 + aic + ' '
                                 + cmp + ' '
                                 + subcmp + ' '
-                                + "\"" + outputFile + QExecuter.b.Remove(QExecuter.b.IndexOf("."))
+                                + "\"" + outputFile + Path.GetFileNameWithoutExtension(QExecuter.b)
                                 + count.ToString() + format.Replace(" ", "").Replace("-f", ".") + "\"";
 
 
@@ -721,6 +725,7 @@ namespace Renderer
 
                 catch (System.Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
                 }
                 j++;
             }

@@ -15,13 +15,13 @@ namespace Renderer
     {
         /// <summary>
         /// Builds the option strings and starts the conversion with a fixed sampling of 3 frames
-        /// per second for both the frame split and the re-encode. The options are only assigned
-        /// when set, so a value from an earlier run stays in place whenever its control is left
-        /// blank or at Default.
+        /// per second for both the frame split and the re-encode. The options are cleared first,
+        /// so a control left blank or at Default adds nothing from an earlier run.
         /// </summary>
         private void button13_Click(object sender, EventArgs e)
         {
             #region Preset
+            format = audioChannel = audioFrequency = audioBitrate = size = aspect = framerate = Videobitrate = videoCodec = audioCodec = "";
             // When no preset is used, values come from the combo boxes. Default, Lossless and Same
             // Size add no switch, so FFmpeg keeps the source value for those settings.
             if (!Use_Preset.Checked)
@@ -47,8 +47,7 @@ namespace Renderer
                 if (Frame_combo.SelectedItem != null && Frame_combo.Enabled == true && Frame_combo.SelectedItem.ToString() != "Default")
                     framerate = "-r" + ' ' + Frame_combo.SelectedItem;
 
-                // This condition tests whether Frame_combo is enabled, not Bit_combo.
-                if (Bit_combo.SelectedItem != null && Frame_combo.Enabled == true && Bit_combo.SelectedItem.ToString() != "Default")
+                if (Bit_combo.SelectedItem != null && Bit_combo.Enabled == true && Bit_combo.SelectedItem.ToString() != "Default")
                     Videobitrate = "-b" + ' ' + Bit_combo.SelectedItem + "k";
 
                 if (codec_text.Text != "" && Vcodec_Combo.Enabled == true)
@@ -96,7 +95,8 @@ namespace Renderer
             richTextBox1.Visible = true;
             temp1 = " -r  3 ";
             temp2 = "-r 3";
-            backgroundWorker3.RunWorkerAsync();
+            if (!backgroundWorker3.IsBusy)
+                backgroundWorker3.RunWorkerAsync();
         }
 
         /// <summary>
@@ -106,6 +106,7 @@ namespace Renderer
         private void button12_Click(object sender, EventArgs e)
         {
             #region Preset
+            format = audioChannel = audioFrequency = audioBitrate = size = aspect = framerate = Videobitrate = videoCodec = audioCodec = "";
 
             if (!Use_Preset.Checked)
             {
@@ -130,7 +131,7 @@ namespace Renderer
                 if (Frame_combo.SelectedItem != null && Frame_combo.Enabled == true && Frame_combo.SelectedItem.ToString() != "Default")
                     framerate = "-r" + ' ' + Frame_combo.SelectedItem;
 
-                if (Bit_combo.SelectedItem != null && Frame_combo.Enabled == true && Bit_combo.SelectedItem.ToString() != "Default")
+                if (Bit_combo.SelectedItem != null && Bit_combo.Enabled == true && Bit_combo.SelectedItem.ToString() != "Default")
                     Videobitrate = "-b" + ' ' + Bit_combo.SelectedItem + "k";
 
                 if (codec_text.Text != "" && Vcodec_Combo.Enabled == true)
@@ -185,7 +186,8 @@ namespace Renderer
                     // 15". This needs a selected list item whose eighth column holds the rate, and
                     // float.Parse uses the current culture's decimal separator.
                     temp2 = " -r " + ((float.Parse((listView1.SelectedItems[0].SubItems[7].Text).Replace("tbr", "")) / speed).ToString());
-                    backgroundWorker3.RunWorkerAsync();
+                    if (!backgroundWorker3.IsBusy)
+                        backgroundWorker3.RunWorkerAsync();
                 }
 
                 #endregion
@@ -216,14 +218,13 @@ namespace Renderer
             uith.SetQueueTaskText1(0);
             outputFile = Output_Folder.Text + "\\";
             outputFile = Output_Folder.Text + "\\";
-            // The output name is the queue entry's name up to its first dot plus an extension
-            // built from the format option, so "clip.avi" with "-f mp4" becomes "clip.mp4". A name
-            // with no dot makes IndexOf return -1, and Remove then throws.
-            if (File.Exists(outputFile + QExecuter.b.Remove(QExecuter.b.IndexOf(".")) + format.Replace(" ", "").Replace("-f", ".")))
+            // The output name is the queue entry's name without its extension plus an extension
+            // built from the format option, so "clip.avi" with "-f mp4" becomes "clip.mp4".
+            if (File.Exists(outputFile + Path.GetFileNameWithoutExtension(QExecuter.b) + format.Replace(" ", "").Replace("-f", ".")))
             {
                 QExecuter.rename_file = QExecuter.b;
                 Rename__Form f = new Rename__Form(this);
-                f.ShowDialog();
+                Invoke((MethodInvoker)(() => f.ShowDialog()));
                 QExecuter.b = QExecuter.rename_file;
             }
 
@@ -250,7 +251,7 @@ namespace Renderer
             // Every option is joined with spaces whether or not it is empty, so blank options only
             // add extra spaces to the command. The order matters to FFmpeg: the options before -i
             // apply to the input frames, and the rest apply to the output file.
-            cmd = temp2 + ' ' + " -i  \"" + a + "\"" + ' ' + deinterlace + ' ' + Videobitrate + ' ' + banu + ' ' + framerate + ' ' + size + ' ' + "-loop_output 0" + ' ' + videoCodec + ' ' + audioCodec + ' ' + aspect + ' ' + audioFrequency + ' ' + audioBitrate + ' ' + audioRequired + ' ' + videoRequired + ' ' + audioChannel + ' ' + videoFrame + ' ' + aq + ' ' + vtag + ' ' + g + ' ' + cropbottom + ' ' + cropTop + ' ' + target + ' ' + async + ' ' + maxrate + ' ' + qmin + ' ' + qmax + ' ' + bufsize + ' ' + mbd + ' ' + bf + ' ' + ' ' + flags + ' ' + trellis + ' ' + mv + ' ' + aic + ' ' + cmp + ' ' + subcmp + ' ' + "\"" + outputFile + QExecuter.b.Remove(QExecuter.b.IndexOf(".")) + format.Replace(" ", "").Replace("-f", ".") + "\"";
+            cmd = temp2 + ' ' + " -i  \"" + a + "\"" + ' ' + deinterlace + ' ' + Videobitrate + ' ' + banu + ' ' + framerate + ' ' + size + ' ' + "-loop_output 0" + ' ' + videoCodec + ' ' + audioCodec + ' ' + aspect + ' ' + audioFrequency + ' ' + audioBitrate + ' ' + audioRequired + ' ' + videoRequired + ' ' + audioChannel + ' ' + videoFrame + ' ' + aq + ' ' + vtag + ' ' + g + ' ' + cropbottom + ' ' + cropTop + ' ' + target + ' ' + async + ' ' + maxrate + ' ' + qmin + ' ' + qmax + ' ' + bufsize + ' ' + mbd + ' ' + bf + ' ' + ' ' + flags + ' ' + trellis + ' ' + mv + ' ' + aic + ' ' + cmp + ' ' + subcmp + ' ' + "\"" + outputFile + Path.GetFileNameWithoutExtension(QExecuter.b) + format.Replace(" ", "").Replace("-f", ".") + "\"";
 
             QExecuter.ConvertNow(cmd, arg);
             string[] alreadyExisting;
@@ -491,7 +492,7 @@ namespace Renderer
                 {
                     player.setprogress = player.position + 5000;
                     player.Pause();
-                    progressBar2.Value = (int)player.setprogress;
+                    progressBar2.Value = (int)Math.Min(player.setprogress, progressBar2.Maximum);
                     player.Play();
                     if (flag1 == 0)
                         flag1 = 1;
@@ -500,8 +501,7 @@ namespace Renderer
         }
 
         /// <summary>
-        /// Moves the playback position 5000 back in the same way. Near the start this gives a
-        /// negative value, and assigning it to progressBar2.Value throws.
+        /// Moves the playback position 5000 back in the same way, but not before the start.
         /// </summary>
         private void button7_Click_1(object sender, EventArgs e)
         {
@@ -509,7 +509,7 @@ namespace Renderer
             {
                 if (player.IsPlaying == true)
                 {
-                    player.setprogress = player.position - 5000;
+                    player.setprogress = Math.Max(player.position - 5000, 0);
                     player.Pause();
                     progressBar2.Value = (int)player.setprogress;
                     player.Play();
@@ -545,9 +545,8 @@ namespace Renderer
         private void Output_Folder_MouseClick(object sender, MouseEventArgs e)
         {
             DLGOpen_Out.SelectedPath = Directory.GetCurrentDirectory();
-            DLGOpen_Out.ShowDialog(this);
 
-            if (DLGOpen_Out.SelectedPath.Length > 0)
+            if (DLGOpen_Out.ShowDialog(this) == DialogResult.OK && DLGOpen_Out.SelectedPath.Length > 0)
             {
                 Output_Folder.Text = DLGOpen_Out.SelectedPath.ToString();
             }

@@ -114,6 +114,7 @@ namespace Renderer
 						"3GPP H.263 176X144 4:3 AAC Mono",
 						"3GPP H.263 176X144 16:9  crop AAC Mono",
 						"3GPP H.263 176X144 16:9 letterbox AAC Mono",
+						"3GPP H.264 320X240 16:9 AAC stereo",
 						"3GPP H.264 320X240 4:3 AAC stereo",
 						"3GPP H.264 320X240 16:9 crop AAC stereo",
 						"3GPP H.264 320X240 16:9 letterbox AAc stereo"

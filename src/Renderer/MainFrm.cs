@@ -236,16 +236,16 @@ namespace Renderer
 
              FrmSplash frm1 = new FrmSplash();
              
-             int SystemTime,SplashTime;
-              // Seconds since midnight, plus three for the target. For example, at 10:00:05
-              // SystemTime is 36005 and SplashTime is 36008.
-              SystemTime=((DateTime.Now.Hour*60*60)+(DateTime.Now.Minute*60)+DateTime.Now.Second);
-              SplashTime=((DateTime.Now.Hour*60*60)+(DateTime.Now.Minute*60)+DateTime.Now.Second+3);
+             DateTime SystemTime,SplashTime;
+              // The current time, plus three seconds for the target. Whole dates are compared, so
+              // a start just before midnight waits three seconds too.
+              SystemTime=DateTime.Now;
+              SplashTime=SystemTime.AddSeconds(3);
               // Spins until three seconds have passed, so the splash is shown for that long before
               // the form is built.
               while(SystemTime<SplashTime) //System Time must  be less than Splash Time
               {
-                SystemTime=((DateTime.Now.Hour*60*60)+(DateTime.Now.Minute*60)+DateTime.Now.Second);
+                SystemTime=DateTime.Now;
               }
             frm1.Dispose();
             // Controls must exist before the VLC instance and queue code below touch them.
@@ -391,6 +391,9 @@ namespace Renderer
             int j = 0;
             for (j = 0; j < strPath.Length; j++)
             {
+                // Each file starts from "NA", so a value missing from its probe is not taken from
+                // the file before it.
+                vcodec1 = resolution1 = vbitrate1 = fps1 = size1 = acodec1 = abitrate1 = time1 = "NA";
                 ListViewItem lvItem = new ListViewItem();
                 String input = strPath[j];
                 // The full path is kept in Tag, because the row text shows only the file name.
@@ -512,6 +515,8 @@ namespace Renderer
                         s.ReadLine();
                     }
                     while (!s.EndOfStream);
+                    p1.WaitForExit();
+                    p1.Dispose();
 
                     // The order must match the list columns: status, progress ("0", no "%", so no
                     // bar yet), extension, then the probed values.

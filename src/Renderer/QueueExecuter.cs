@@ -251,18 +251,17 @@ namespace Renderer
 
                         op1 =uthi.GetQueueTaskText1(currTask);
                         op =uthi.GetQueueTaskText(currTask);
-                        // The output name is the input display name up to its first dot, plus an
+                        // The output name is the input display name without its extension, plus an
                         // extension taken from the format. For example, "-f mkv" becomes "-fmkv"
-                        // and then ".mkv", so "clip.avi" gives "clip.mkv". The name must contain a
-                        // dot, because Remove(-1) throws.
-                        if (File.Exists(p + op.Remove(op.IndexOf(".")) + ftpForm.format.Replace(" ", "").Replace("-f", ".")))
+                        // and then ".mkv", so "clip.avi" gives "clip.mkv".
+                        if (File.Exists(p + Path.GetFileNameWithoutExtension(op) + ftpForm.format.Replace(" ", "").Replace("-f", ".")))
                         {
                             // On a name clash a modal dialog opens. rename_file is seeded with the
                             // current name, and whatever it holds when the dialog closes becomes
                             // the output name.
                             rename_file = op;
                             Rename__Form r = new Rename__Form(ftpForm);
-                            r.ShowDialog();
+                            ftpForm.Invoke((MethodInvoker)(() => r.ShowDialog()));
                             op = rename_file;
 
 
@@ -282,7 +281,7 @@ namespace Renderer
                             + ' ' + ftpForm.aq + ' ' + ftpForm.vtag + ' ' + ftpForm.g + ' ' + ftpForm.cropbottom + ' ' + ftpForm.cropTop + ' '
                             + ftpForm.target + ' ' + ftpForm.@async + ' ' + ftpForm.maxrate + ' ' + ftpForm.qmin + ' ' + ftpForm.qmax + ' ' + ftpForm.bufsize + ' ' + ftpForm.mbd + ' '
                             + ftpForm.bf + ' ' + ' ' + ftpForm.flags + ' ' + ftpForm.trellis + ' ' + ftpForm.mv +
-                            ' ' + ftpForm.aic + ' ' + ftpForm.cmp + ' ' + ftpForm.subcmp + ' ' + "\"" + p + op.Remove(op.IndexOf(".")) +
+                            ' ' + ftpForm.aic + ' ' + ftpForm.cmp + ' ' + ftpForm.subcmp + ' ' + "\"" + p + Path.GetFileNameWithoutExtension(op) +
                             (ftpForm.format).Replace(" ", "").Replace("-f", ".") + "\"";
 
                         // Blocks until ffmpeg ends or the read loop breaks. The row's status is
@@ -344,11 +343,11 @@ namespace Renderer
 
                         op1 = uthi.GetQueueTaskText1(currTask1);
                         op =uthi.GetQueueTaskText(currTask1);
-                        if (File.Exists(p + op.Remove(op.IndexOf(".")) + ftpForm.format.Replace(" ", "").Replace("-f", ".")))
+                        if (File.Exists(p + Path.GetFileNameWithoutExtension(op) + ftpForm.format.Replace(" ", "").Replace("-f", ".")))
                         {
                             rename_file = op;
                             Rename__Form r = new Rename__Form(ftpForm);
-                            r.ShowDialog();
+                            ftpForm.Invoke((MethodInvoker)(() => r.ShowDialog()));
                             op = rename_file;
 
 
@@ -364,7 +363,7 @@ namespace Renderer
                             + ' ' + ftpForm.aq + ' ' + ftpForm.vtag + ' ' + ftpForm.g + ' ' + ftpForm.cropbottom + ' ' + ftpForm.cropTop + ' '
                             + ftpForm.target + ' ' + ftpForm.@async + ' ' + ftpForm.maxrate + ' ' + ftpForm.qmin + ' ' + ftpForm.qmax + ' ' + ftpForm.bufsize + ' ' + ftpForm.mbd + ' '
                             + ftpForm.bf + ' ' + ' ' + ftpForm.flags + ' ' + ftpForm.trellis + ' ' + ftpForm.mv +
-                            ' ' + ftpForm.aic + ' ' + ftpForm.cmp + ' ' + ftpForm.subcmp + ' ' + "\"" + p + op.Remove(op.IndexOf(".")) +
+                            ' ' + ftpForm.aic + ' ' + ftpForm.cmp + ' ' + ftpForm.subcmp + ' ' + "\"" + p + Path.GetFileNameWithoutExtension(op) +
                             (ftpForm.format).Replace(" ", "").Replace("-f", ".") + "\"";
 
                         ConvertNow1(cmd, currTask1);
@@ -399,6 +398,7 @@ namespace Renderer
             proc1.StartInfo.CreateNoWindow = true;
             proc1.StartInfo.RedirectStandardOutput = true;
             proc1.StartInfo.RedirectStandardError = true;
+            proc1.Exited -= new EventHandler(proc1_Exited);
             proc1.Exited += new EventHandler(proc1_Exited);
 
             currTask = currTask1;
@@ -406,11 +406,12 @@ namespace Renderer
             proc1.EnableRaisingEvents = true;
             success = 0;
             proc1.Start();
-            stop = 0;
+            stop1 = 0;
             StreamReader reader = proc1.StandardError;
+            // get keeps the duration digits from one line to the next.
+            string get = "0";
             do
             {
-                string get = "0";
                 string line = reader.ReadLine();
                 // Every raw stderr line is passed to the UI before any parsing.
                 uthi.SetQueueTaskText1(line);
@@ -422,7 +423,9 @@ namespace Renderer
                     {
                         split1 = line.Split(a, a1);
                         s1 = split1[3];
-                        DateTime time = DateTime.ParseExact(s1, "hh:mm:ss.ff", System.Globalization.CultureInfo.InvariantCulture);
+                        // An unknown duration ("N/A") fails the parse and leaves time at zero, so
+                        // the digits below are "00000000".
+                        DateTime.TryParseExact(s1, "HH:mm:ss.ff", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime time);
                         // The hundredths arrive as milliseconds: ".45" parses to 450 ms, and 450 /
                         // 100 / 10 = 0.45. So 00:01:23.45 gives 83.45 seconds.
                         float millisec = time.Millisecond / 100f;
@@ -430,7 +433,7 @@ namespace Renderer
                         seconds1 = (time.Hour * 60 * 60) + (time.Minute * 60) + time.Second + millisec;
 
                         s2 = s1.Replace(":", "");
-                        get = s2.Replace(".", "");
+                        get = time.ToString("HHmmssff");
                     }
                     else if (line.Contains("Output #0"))
                     {
@@ -522,9 +525,11 @@ namespace Renderer
                 if (stop1 == 0)
                     uthi.setQueueTaskstatus(currTask, 1, "Success");
             uthi.SetQueueTaskText12(0, currTask, 0);
-            // Clearing stop1 lets the next row in this lane start unstopped.
+            // Clearing stop1 lets the next row in this lane start unstopped. The button comes back
+            // here only when neither lane runs; a running queue gives it back at its end.
             stop1 = 0;
-            uthi.ConvertButton5(true);
+            if (queueEnd1 == 1 && queueEnd2 == 1)
+                uthi.ConvertButton5(true);
         }
         private void proc1_Exited(object sender, EventArgs e)
         {
@@ -572,7 +577,9 @@ namespace Renderer
             proc.StartInfo.CreateNoWindow = true;
             proc.StartInfo.RedirectStandardOutput = true;
             proc.StartInfo.RedirectStandardError = true;
+            proc.ErrorDataReceived -= new DataReceivedEventHandler(proc_ErrorDataReceived);
             proc.ErrorDataReceived += new DataReceivedEventHandler(proc_ErrorDataReceived);
+            proc.Exited -= new EventHandler(proc_Exited);
             proc.Exited += new EventHandler(proc_Exited);
 
 
@@ -608,13 +615,13 @@ namespace Renderer
                         // depends on exactly two leading spaces.
                         split1a = line.Split(a, a1);
                         s1a = split1a[3];
-                        DateTime time1 = DateTime.ParseExact(s1a, "hh:mm:ss.ff", System.Globalization.CultureInfo.InvariantCulture);
+                        DateTime.TryParseExact(s1a, "HH:mm:ss.ff", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime time1);
                         float millisec1 = time1.Millisecond / 100f;
                         millisec1 = millisec1 / 10;
                         seconds2 = (time1.Hour * 60 * 60) + (time1.Minute * 60) + time1.Second + millisec1;
 
                         s2a = s1a.Replace(":", "");
-                        s3a = s2a.Replace(".", "");
+                        s3a = time1.ToString("HHmmssff");
                     }
                     else if (line.Contains("Output #0"))
                     {
@@ -628,7 +635,7 @@ namespace Renderer
                         }
                         catch (Exception er)
                         {
-                            maximum_progress = int.Parse(s3);
+                            maximum_progress = int.Parse(s3a);
                         }
 
                     }
@@ -656,7 +663,7 @@ namespace Renderer
                         string s4 = s3.Replace("bitrate", "");
 
                         currTask2 = currTask;
-                        maximum_progress = int.Parse(this.s3);
+                        maximum_progress = int.Parse(s3a);
                         uthi.SetQueueTaskText12(int.Parse(s4),currTask2, maximum_progress);
                     }
                     else if (line.ToLower().Contains("error"))
@@ -702,7 +709,9 @@ namespace Renderer
 
             uthi.SetQueueTaskText12(0, taskno, 0);
             stop = 0;
-            uthi.ConvertButton5(true);
+            // As in ConvertNow1, the button comes back here only when neither lane runs.
+            if (queueEnd1 == 1 && queueEnd2 == 1)
+                uthi.ConvertButton5(true);
 
         }
 

@@ -236,7 +236,7 @@ namespace Renderer
                 }
                 else
                 {
-                    ftpForm.richTextBox1.Text = i + "\n";
+                    ftpForm.richTextBox1.Text = ftpForm.richTextBox1.Text + "\n" + i + "\n";
                 }
 
 

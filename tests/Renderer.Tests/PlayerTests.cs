@@ -75,6 +75,27 @@ namespace Renderer.Tests
             Assert.True(Ui.Until(() => Player(f).IsPlaying && Player(f).position < 5000, 5), "back " + Player(f).position + Player(f).IsPlaying);
             Ui.Click(f, "button14_Click");
             Assert.True(Ui.Until(() => Player(f).position >= 6500, 5), "on " + Player(f).position);
+
+            // Before the start the seek stops at 0; past the end the bar stops at its maximum.
+            Ui.Call(f, "ChangePositon1", bar, new MouseEventArgs(MouseButtons.Left, 1, bar.Width / 10, 5, 0));
+            Assert.True(Ui.Until(() => Player(f).IsPlaying && Player(f).position < 4000, 5), "start " + Player(f).position);
+            Ui.Click(f, "button7_Click_1");
+            Assert.Equal(0, Player(f).setprogress);
+            Assert.Equal(0, bar.Value);
+            Assert.True(Ui.Until(() => Player(f).IsPlaying, 5));
+            Ui.Call(f, "ChangePositon1", bar, new MouseEventArgs(MouseButtons.Left, 1, bar.Width * 8 / 10, 5, 0));
+            Assert.True(Ui.Until(() => Player(f).IsPlaying && Player(f).position >= 7500, 5), "end " + Player(f).position);
+            Ui.Click(f, "button14_Click");
+            Assert.Equal(bar.Maximum, bar.Value);
+
+            // A click far along a long video does not overflow.
+            Ui.Click(f, "button4_Click");
+            Assert.True(Ui.Until(() => Player(f).IsPlaying, 10));
+            bar.Maximum = 20000000;
+            int x = bar.Width * 9 / 10;
+            Ui.Call(f, "ChangePositon1", bar, new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0));
+            Assert.Equal(20000000L * x / bar.Width, Player(f).setprogress);
+            Assert.Equal((int)Player(f).setprogress, bar.Value);
             Stop(f);
         }
 

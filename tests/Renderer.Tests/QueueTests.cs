@@ -31,6 +31,7 @@ namespace Renderer.Tests
             Assert.Contains("00:00:02", a);
             Assert.Contains("kb/s", a);
             Assert.Equal(Ui.Clip("b.mp3", video: false), f.listView1.Items[1].Tag);
+            Assert.StartsWith("b.mp3|In Queue|0|.mp3|NA|", Row(f, 1));
             Assert.Contains("mp3", f.listView1.Items[1].SubItems[10].Text);
             f.Close();
         }
@@ -56,11 +57,12 @@ namespace Renderer.Tests
             var f = Ui.Start();
             var box = Ui.Get<TextBox>(f, "Output_Folder");
             box.Text = "x";
+            string desktop = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\Converted_Films";
             Assert.NotNull(Ui.Answer(() => Ui.Click(f, "Browse_Click"), d => d.Close()));
-            Assert.Equal(Directory.GetCurrentDirectory(), box.Text);
+            Assert.Equal(desktop, box.Text);
             box.Text = "x";
             Assert.NotNull(Ui.Answer(() => Ui.Call(f, "Output_Folder_MouseClick", box, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)), d => d.Close()));
-            Assert.Equal(Directory.GetCurrentDirectory(), box.Text);
+            Assert.Equal(desktop, box.Text);
             f.Close();
         }
 
@@ -103,6 +105,20 @@ namespace Renderer.Tests
             Assert.Equal("", Ui.Get<TextBox>(f, "codec_text").Text);
             Ui.Get<CheckBox>(f, "checkBox5").Checked = true;
             Assert.Equal("", Ui.Get<TextBox>(f, "Audio_Codec").Text);
+
+            void Format(string name)
+            {
+                format.SelectedItem = name;
+                Ui.Call(f, "formatchanged", null, EventArgs.Empty);
+            }
+            Format("ac3");
+            Assert.False(Ui.Get<TextBox>(f, "SizeW").Enabled);
+            Format("avi");
+            Assert.True(Ui.Get<TextBox>(f, "SizeW").Enabled && Ui.Get<TextBox>(f, "SizeH").Enabled && Ui.Get<TextBox>(f, "Bit_rate").Enabled);
+            Format("rm");
+            Format("rm");
+            Assert.Equal(new[] { "mp2", "mp3" }, acodec.Items.Cast<string>());
+            Assert.Equal("mp2", Ui.Get<TextBox>(f, "Audio_Codec").Text);
             f.Close();
         }
 
@@ -131,6 +147,8 @@ namespace Renderer.Tests
             Assert.Equal("wmv2", Video("WMV 8"));
             Assert.Equal("wmv3", Video("WMV 9"));
             Assert.Equal("wmav2", Audio("WMAV 2"));
+            Format("avi");
+            Assert.Equal("pcm_s16be", Audio("wav(pcm 16 big -endian)"));
             Format("wav");
             Assert.Equal("adpcm_ima_wav", Audio("ADCM IMA"));
             Assert.Equal("adpcm_ms", Audio("ADCM Microsoft"));
@@ -158,6 +176,26 @@ namespace Renderer.Tests
             Assert.NotEqual("", Ui.Get<TextBox>(f, "Output_format").Text);
             Assert.NotEqual("", Ui.Get<TextBox>(f, "codec_text").Text);
             Assert.NotEqual("", Ui.Get<TextBox>(f, "SizeW").Text);
+
+            void Pick(int index, string label)
+            {
+                group.SelectedIndex = index;
+                Ui.Call(f, "preset_active", null, EventArgs.Empty);
+                preset.SelectedItem = label;
+                Ui.Call(f, "Preset_label_commit", null, EventArgs.Empty);
+            }
+            Pick(10, "3GPP H.263 176X144 16:9 letterbox AAC Mono");
+            Assert.Equal("-s 176x100", f.size);
+            Assert.Equal("-vcodec  h263", f.videoCodec);
+            Assert.Equal("", f.aspect);
+            Pick(10, "3GPP H.264 320X240 16:9 letterbox AAc stereo");
+            Assert.Equal("-s 320x180 -padtop 30 -padbottom 30", f.size + " " + f.cropTop + " " + f.cropbottom);
+            Pick(4, "Raw Dv for PAL  Fullscreen");
+            Assert.Equal("-target pal-dv", f.target);
+            Pick(5, "NTSC DVD Widescreen");
+            Assert.Equal("-aspect 16:9", f.aspect);
+            Pick(18, "RB Toshiba Gigabeat F/x Fullscreen");
+            Assert.Equal("-aspect 4:3", f.aspect);
             f.Close();
         }
 
@@ -170,7 +208,9 @@ namespace Renderer.Tests
         [Fact]
         public void Convert_with_a_preset_runs_two_lanes_into_the_output_folder()
         {
-            var f = WithFiles(Ui.Clip("a.avi"), Ui.Clip("b.mp3", video: false));
+            string plain = Path.Combine(Path.GetDirectoryName(Ui.Clip("a.avi")), "plain");
+            File.Copy(Ui.Clip("a.avi"), plain, true);
+            var f = WithFiles(Ui.Clip("a.avi"), Ui.Clip("b.mp3", video: false), plain);
             string dir = Path.Combine(Ui.NewFolder(), "out");
             Ui.Get<TextBox>(f, "Output_Folder").Text = dir;
             Convert(f);
@@ -180,7 +220,15 @@ namespace Renderer.Tests
             Assert.Equal("-ar  44100", f.audioFrequency);
             Assert.True(File.Exists(Path.Combine(dir, "a.wav")));
             Assert.True(File.Exists(Path.Combine(dir, "b.wav")));
+            Assert.True(File.Exists(Path.Combine(dir, "plain.wav")));
             Assert.Contains("Output #0", f.richTextBox1.Text);
+
+            // A second run after a preset box was emptied leaves that option out.
+            Ui.Get<TextBox>(f, "audio_frequency").Text = "";
+            f.listView1.Items[0].SubItems[1].Text = "In Queue";
+            Ui.Get<TextBox>(f, "Output_Folder").Text = Ui.NewFolder();
+            Convert(f);
+            Assert.Equal("", f.audioFrequency);
             f.Close();
         }
 
@@ -241,6 +289,22 @@ namespace Renderer.Tests
             Convert(f);
             Assert.Equal("Success", f.listView1.Items[0].SubItems[1].Text);
             Assert.True(new FileInfo(Path.Combine(dir, "a.avi")).Length > 0);
+            f.Close();
+        }
+
+        [Fact]
+        public void A_lane_logs_every_line_takes_an_unknown_duration_and_leaves_Convert_to_the_queue_end()
+        {
+            var f = WithFiles(Ui.Clip("a.avi"), Ui.Clip("b.mp3", video: false));
+            f.button5.Enabled = false;
+            f.QExecuter.queueEnd1 = 0;
+            string output = Path.Combine(Ui.NewFolder(), "tone.wav");
+            Ui.Call(f.QExecuter, "ConvertNow1", " -f lavfi -i sine=duration=1 \"" + output + "\"", 1);
+            Assert.Equal("Success", f.listView1.Items[1].SubItems[1].Text);
+            Assert.True(File.Exists(output));
+            Assert.Contains("Duration: N/A", f.richTextBox1.Text);
+            Assert.Contains("Output #0", f.richTextBox1.Text);
+            Assert.False(f.button5.Enabled);
             f.Close();
         }
 

@@ -79,6 +79,8 @@ namespace Renderer.Tests
         {
             var f = Manual(Ui.Clip("longer.avi", seconds: 150), "mpg", "MPEG-1", "MP2", out string dir);
             Segments(f, Early, Late);
+            // The join's worker reaches the form's controls and the rename dialog only through Invoke.
+            Control.CheckForIllegalCrossThreadCalls = true;
             Ui.Click(f, "button9_Click_1");
             Assert.True(Idle(f, "backgroundWorker1"));
             Assert.Equal(" -ss 00:02:16.0000000 ", f.intime);
@@ -93,6 +95,7 @@ namespace Renderer.Tests
             Assert.True(Idle(f, "backgroundWorker1"));
             Assert.Equal(length, new FileInfo(Path.Combine(dir, "longer_2.mpg")).Length);
             Assert.Equal(length, new FileInfo(joined).Length);
+            Control.CheckForIllegalCrossThreadCalls = false;
             f.Close();
         }
 
@@ -114,6 +117,7 @@ namespace Renderer.Tests
         public void Three_fps_re_encodes_through_frames_removes_temp_and_renames_on_a_clash()
         {
             var f = Manual(Ui.Clip("a.avi"), "avi", "MPEG-4", "MP3", out string dir);
+            Ui.Click(f, "button13_Click");
             Ui.Click(f, "button13_Click");
             Assert.True(Idle(f, "backgroundWorker3"));
             string output = Path.Combine(dir, "a.avi");
