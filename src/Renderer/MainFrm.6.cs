@@ -86,9 +86,10 @@ namespace Renderer
             Play.Enabled = true;
             Pause.Enabled = true;
             Stop.Enabled = true;
-            // Assumes a player already exists, because player is not checked for null here.
+            // Assumes a player already exists, because player is not checked for null here. After
+            // a seek past the end the position can be above the bar's maximum.
             player.Pause();
-            progressBar2.Value = (int)player.position;
+            progressBar2.Value = (int)Math.Min(player.position, progressBar2.Maximum);
 
 
         }

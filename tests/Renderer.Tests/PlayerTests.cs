@@ -87,6 +87,8 @@ namespace Renderer.Tests
             Assert.True(Ui.Until(() => Player(f).IsPlaying && Player(f).position >= 7500, 5), "end " + Player(f).position);
             Ui.Click(f, "button14_Click");
             Assert.Equal(bar.Maximum, bar.Value);
+            Ui.Click(f, "button9_Click");
+            Assert.Equal(bar.Maximum, bar.Value);
 
             // A click far along a long video does not overflow.
             Ui.Click(f, "button4_Click");

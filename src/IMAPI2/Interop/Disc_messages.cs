@@ -42,7 +42,8 @@ namespace IMAPI2.Interop
         public event DiscFormat2Data_EventHandler Update
         {
             // Each handler gets its own sink and cookie. The table is keyed by the delegate, so
-            // adding an equal delegate twice makes Hashtable.Add throw ArgumentException.
+            // adding an equal delegate twice makes Hashtable.Add throw ArgumentException, and that
+            // second sink is unadvised again.
             add
             {
                 lock (this)
@@ -59,8 +60,10 @@ namespace IMAPI2.Interop
                     // Save away the cookie.
                     iSink.Cookie = cookie;
 
-                    // Store the interface in the hashtable.
-                    m_aEventSinkHelpers.Add(iSink.UpdateDelegate, iSink);
+                    // Store the interface in the hashtable. A duplicate delegate is unadvised again
+                    // before the exception goes on, so no sink stays advised without its cookie.
+                    try { m_aEventSinkHelpers.Add(iSink.UpdateDelegate, iSink); }
+                    catch (ArgumentException) { m_connectionPoint.Unadvise(cookie); throw; }
                 }
             }
 
@@ -217,8 +220,10 @@ namespace IMAPI2.Interop
                     // Save away the cookie.
                     iSink.Cookie = cookie;
 
-                    // Store the interface in the hashtable.
-                    m_aEventSinkHelpers.Add(iSink.UpdateDelegate, iSink);
+                    // Store the interface in the hashtable. A duplicate delegate is unadvised again
+                    // before the exception goes on, so no sink stays advised without its cookie.
+                    try { m_aEventSinkHelpers.Add(iSink.UpdateDelegate, iSink); }
+                    catch (ArgumentException) { m_connectionPoint.Unadvise(cookie); throw; }
                 }
             }
 

@@ -41,8 +41,10 @@ namespace IMAPI2.Interop
                 // Save away the cookie.
                 iSink.Cookie = cookie;
 
-                // Store the interface in the hashtable.
-                m_aEventSinkHelpers.Add(value, iSink);
+                // Store the interface in the hashtable. A duplicate delegate is unadvised again
+                // before the exception goes on, so no sink stays advised without its cookie.
+                try { m_aEventSinkHelpers.Add(value, iSink); }
+                catch (ArgumentException) { m_connectionPoint.Unadvise(cookie); throw; }
             }
         }
 
