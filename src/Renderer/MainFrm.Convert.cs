@@ -304,7 +304,7 @@ namespace Renderer
             {
                 Play.Enabled = false;
                 //Get Selected File and play
-                a = uith.GetSelectQueueTaskText(player_count);
+                a = uith.GetSelectQueueTaskPath(player_count);
                 Thread.Sleep(1000);
                 using (var media = new MyLibVLC.VlcMedia(instance, a))
                 {
@@ -348,7 +348,7 @@ namespace Renderer
         private void excuete1()
         {
             Thread.Sleep(1000);
-            string a = uith.GetSelectQueueTaskText();
+            string a = uith.GetSelectQueueTaskPath();
 
 
 

@@ -207,15 +207,15 @@ namespace Renderer
                 Directory.CreateDirectory(Application.StartupPath + "\\temp");
             }
 
-            a = uith.GetQueueTaskText1(uith.GetSelectQueueTaskText1());
+            a = uith.GetQueueTaskPath(uith.GetSelectQueueTaskIndex());
             // The first pass writes frames as temp\1.jpg, temp\2.jpg and so on; temp1 is inserted
             // before the output options, so " -r  3 " samples three frames per second, while an
             // empty temp1 keeps the source rate.
             cmd = " -i \"" + a + "\"" + temp1 + "-vcodec  mjpeg \"" + Application.StartupPath + "\\temp\\%d.jpg\"";
-            int arg = uith.GetSelectQueueTaskText1();
+            int arg = uith.GetSelectQueueTaskIndex();
             QExecuter.ConvertNow(cmd, arg);
             QExecuter.b = uith.GetQueueTaskText(arg);
-            uith.SetQueueTaskText1(0);
+            uith.SetProgressValue(0);
             outputFile = Output_Folder.Text + "\\";
             outputFile = Output_Folder.Text + "\\";
             // The output name is the queue entry's name without its extension plus an extension
@@ -389,7 +389,7 @@ namespace Renderer
                 {
                     // player_count is lowered before use, and only while it is above 0, so the
                     // index never goes below 0.
-                    a = uith.GetSelectQueueTaskText(player_count = player_count - 1);
+                    a = uith.GetSelectQueueTaskPath(player_count = player_count - 1);
                 }
 
                 System.Threading.Thread.Sleep(1000);
@@ -444,7 +444,7 @@ namespace Renderer
             {
                 if (listView1.SelectedItems.Count - 1 > player_count)
                 {
-                    a = uith.GetSelectQueueTaskText(player_count = player_count + 1);
+                    a = uith.GetSelectQueueTaskPath(player_count = player_count + 1);
                 }
                 System.Threading.Thread.Sleep(1000);
                 if (a != "")

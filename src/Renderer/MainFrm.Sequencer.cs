@@ -43,7 +43,7 @@ namespace Renderer
 
                         // Loads the file of the selected queue entry. The player is created on
                         // first use and reused after that.
-                        a = uith.GetSelectQueueTaskText(player_count);
+                        a = uith.GetSelectQueueTaskPath(player_count);
                         Thread.Sleep(1000);
                         using (VlcMedia item = new VlcMedia(instance, a))
                         {
@@ -342,14 +342,14 @@ namespace Renderer
             Process proc = new Process();
 
             int j = 0;
-            while (j < uith.GetSelectItemCount())
+            while (j < uith.GetCheckedSegmentCount())
             {
                 try
                 {
                     // A segment entry reads "start to end". Replacing "to" with "=" and splitting
                     // gives ss[0] as the start and ss[1] as the end, each still carrying the
                     // spaces around the separator.
-                    string z = uith.GetSelectItemstring(j).Replace("to", "=");
+                    string z = uith.GetCheckedSegment(j).Replace("to", "=");
 
                     string[] ss = z.Split('=');
                     if (!System.IO.Directory.Exists(Application.StartupPath + "\\temp"))
@@ -360,7 +360,7 @@ namespace Renderer
                     intime = " -ss " + ss[0];
                     Outtime = " -to " + ss[1];
 
-                    a = uith.GetQueueTaskText1(uith.GetSelectQueueTaskText1());
+                    a = uith.GetQueueTaskPath(uith.GetSelectQueueTaskIndex());
 
                     cmd = " -i \"" + a + "\" -ss " + ss[0] + " -t " + ss[1] + "  -sameq  \"" + Application.StartupPath + "\\temp\\intermediate" + count.ToString() + "." + Output_format.Text + "\"";
                     // The last argument is the intermediate path. Spaces are removed from format
@@ -411,10 +411,10 @@ namespace Renderer
                     string mm = gg.Replace(".", "");
                     originalTrim += (int)((long.Parse(mm) - long.Parse(ff)) / 100000);
 
-                    uith.SetQueueTaskText1(0);
+                    uith.SetProgressValue(0);
 
                     QExecuter.subclip(ss[0], ss[1]);
-                    uith.SetQueueTaskText1((int)((long.Parse(mm) - long.Parse(ff)) / 100000));
+                    uith.SetProgressValue((int)((long.Parse(mm) - long.Parse(ff)) / 100000));
 
                     // count only advances after subclip returns. A segment that throws therefore
                     // does not use up an intermediate number.
@@ -430,9 +430,9 @@ namespace Renderer
 
             cmd = "";
             string templist = "";
-            int st = uith.GetSelectQueueTaskText1();
+            int st = uith.GetSelectQueueTaskIndex();
             QExecuter.b = uith.GetQueueTaskText(st);
-            uith.SetQueueTaskText1(0);
+            uith.SetProgressValue(0);
             // This runs on the worker thread, so the form's controls and the dialog are reached
             // through Invoke on the UI thread.
             Invoke((MethodInvoker)(() => outputFile = Output_Folder.Text + "\\"));
@@ -632,12 +632,12 @@ namespace Renderer
             Process proc = new Process();
 
             int j = 0;
-            while (j < uith.GetSelectItemCount())
+            while (j < uith.GetCheckedSegmentCount())
             {
 
                 try
                 {
-                    string z = uith.GetSelectItemstring(j).Replace("to", "=");
+                    string z = uith.GetCheckedSegment(j).Replace("to", "=");
 
                     string[] ss = z.Split('=');
                     if (!System.IO.Directory.Exists(Application.StartupPath + "\\temp"))
@@ -648,10 +648,10 @@ namespace Renderer
                     intime = " -ss " + ss[0];
                     Outtime = " -to " + ss[1];
 
-                    a = uith.GetSelectQueueTaskText();
+                    a = uith.GetSelectQueueTaskPath();
 
 
-                    int st = uith.GetSelectQueueTaskText1();
+                    int st = uith.GetSelectQueueTaskIndex();
                     QExecuter.b = uith.GetQueueTaskText(st);
 
 
@@ -716,11 +716,11 @@ namespace Renderer
                     // "00:02:10.500" gives 210500 and "00:01:05.250" gives 105250. The difference,
                     // 105250, divided by 100000 in integer arithmetic gives 1. long.Parse accepts
                     // the leading and trailing spaces that the " to " split leaves behind.
-                    uith.SetQueueTaskText((int)((long.Parse(mm) - long.Parse(ff)) / 100000));
+                    uith.SetProgressMaximum((int)((long.Parse(mm) - long.Parse(ff)) / 100000));
 
-                    uith.SetQueueTaskText1(0);
+                    uith.SetProgressValue(0);
                     QExecuter.subclip(ss[0], ss[1]);
-                    uith.SetQueueTaskText(0);
+                    uith.SetProgressMaximum(0);
                     count++;
                 }
 

@@ -19,8 +19,8 @@ namespace Renderer
         #region fields
 
         int success = 0;
-        public MainFrm ftpForm;
-        UIThreadInvoker uthi;
+        public MainFrm frm;
+        UIThreadInvoker uith;
         public QueueExecuter QExecuter;
         public 
         Thread QueueThread;
@@ -79,10 +79,10 @@ namespace Renderer
         public int maximum1_progress = 0;
   #endregion
 
-        public QueueExecuter(MainFrm ftpfrom)
+        public QueueExecuter(MainFrm frm)
         {
-            ftpForm = ftpfrom;
-            uthi = new UIThreadInvoker(ftpForm);
+            this.frm = frm;
+            uith = new UIThreadInvoker(frm);
         }
 
         
@@ -90,7 +90,7 @@ namespace Renderer
 
 
         /// <summary>
-        /// Cuts a clip using the arguments already held in ftpForm.cmd. intime and outtime only
+        /// Cuts a clip using the arguments already held in frm.cmd. intime and outtime only
         /// feed the progress display.
         /// </summary>
         public void subclip(string intime, string outtime)
@@ -100,7 +100,7 @@ namespace Renderer
             string startup = Application.StartupPath + "\\";
             cmd1 = startup + "ffmpeg.exe";
             proc.StartInfo.FileName = cmd1;
-            proc.StartInfo.Arguments = ftpForm.cmd;
+            proc.StartInfo.Arguments = frm.cmd;
             proc.StartInfo.UseShellExecute = false;
             proc.StartInfo.CreateNoWindow = true;
             proc.StartInfo.RedirectStandardOutput = true;
@@ -158,11 +158,11 @@ namespace Renderer
                         try
                         {
 
-                            uthi.SetQueueTaskText((int)(float.Parse(s1) * seconds2));
+                            uith.SetProgressMaximum((int)(float.Parse(s1) * seconds2));
                         }
                         catch (Exception er)
                         {
-                            uthi.SetQueueTaskText(int.Parse(s3));
+                            uith.SetProgressMaximum(int.Parse(s3));
                         }
                     }
                     if (line.Contains("frame="))
@@ -170,7 +170,7 @@ namespace Renderer
 
                         char a = '=';
                         string[] split1 = line.Split(a);
-                        uthi.SetQueueTaskText1(int.Parse(split1[1].Replace("fps", "")));
+                        uith.SetProgressValue(int.Parse(split1[1].Replace("fps", "")));
 
                     }
 
@@ -184,8 +184,8 @@ namespace Renderer
                         string s3a = s2.Replace(".", "");
                         string s4 = s3a.Replace("bitrate", "");
 
-                        uthi.SetQueueTaskText(int.Parse(outDigits) / 100000 - int.Parse(inDigits) / 100000);
-                        uthi.SetQueueTaskText1(int.Parse(s4));
+                        uith.SetProgressMaximum(int.Parse(outDigits) / 100000 - int.Parse(inDigits) / 100000);
+                        uith.SetProgressValue(int.Parse(s4));
                     }
                     else if (line.Contains("Error"))
                     {
@@ -204,7 +204,7 @@ namespace Renderer
             }
 
             while (!reader.EndOfStream);
-            uthi.ConvertButton5(false);
+            uith.ConvertButton5(false);
 
         }
         #endregion
@@ -222,25 +222,25 @@ namespace Renderer
             string op, op1;
             int[] frame = new int[100];
 
-            string p = ftpForm.outputFile + "\\";
-            while (uthi.GetNumberOfTasksInQueue() > currTask)
+            string p = frm.outputFile + "\\";
+            while (uith.GetNumberOfTasksInQueue() > currTask)
             {
-                uthi.ConvertButton5(false);
+                uith.ConvertButton5(false);
                 string cmd = "";
-                if (uthi.GetQueueTaskstatus(currTask, 1) != "In Progress")
+                if (uith.GetQueueTaskstatus(currTask, 1) != "In Progress")
                 {
-                    if (uthi.GetQueueTaskstatus(currTask, 1) != "Success")
+                    if (uith.GetQueueTaskstatus(currTask, 1) != "Success")
                     {
                         // These "-f" container flags are stripped from the options. The format
                         // still reaches ffmpeg through the output extension, which is built from
-                        // ftpForm.format below.
-                        string temp = ftpForm.format.Replace("-f wmv", "");
-                        temp = ftpForm.format.Replace("-f dv", "");
+                        // frm.format below.
+                        string temp = frm.format.Replace("-f wmv", "");
+                        temp = frm.format.Replace("-f dv", "");
                         temp = temp.Replace("-f mpg", "");
-                        // GIF output gets "-pix_fmt rgb24" through ftpForm.target. Because that
+                        // GIF output gets "-pix_fmt rgb24" through frm.target. Because that
                         // value is written on the form, it stays set for rows built afterwards.
                         if (temp.Contains("gif"))
-                            ftpForm.target = "-pix_fmt rgb24";
+                            frm.target = "-pix_fmt rgb24";
                         temp = temp.Replace("-f gif", "");
                         temp = temp.Replace("-f mkv", "");
                         temp = temp.Replace("-f ts", "");
@@ -249,23 +249,23 @@ namespace Renderer
                         temp = temp.Replace("-f  mpg", "");
                         temp = temp.Replace("-f wmv", "");
 
-                        op1 =uthi.GetQueueTaskText1(currTask);
-                        op =uthi.GetQueueTaskText(currTask);
+                        op1 =uith.GetQueueTaskPath(currTask);
+                        op =uith.GetQueueTaskText(currTask);
                         // The output name is the input display name without its extension, plus an
                         // extension taken from the format. For example, "-f mkv" becomes "-fmkv"
                         // and then ".mkv", so "clip.avi" gives "clip.mkv".
-                        if (File.Exists(p + Path.GetFileNameWithoutExtension(op) + ftpForm.format.Replace(" ", "").Replace("-f", ".")))
+                        if (File.Exists(p + Path.GetFileNameWithoutExtension(op) + frm.format.Replace(" ", "").Replace("-f", ".")))
                         {
                             // On a name clash a modal dialog opens. rename_file is seeded with the
                             // current name, and whatever it holds when the dialog closes becomes
                             // the output name.
                             rename_file = op;
-                            Rename__Form r = new Rename__Form(ftpForm);
-                            ftpForm.Invoke((MethodInvoker)(() => r.ShowDialog()));
+                            Rename__Form r = new Rename__Form(frm);
+                            frm.Invoke((MethodInvoker)(() => r.ShowDialog()));
                             op = rename_file;
 
 
-                            p = ftpForm.outputFile + "\\";
+                            p = frm.outputFile + "\\";
 
 
                         }
@@ -274,22 +274,22 @@ namespace Renderer
                         // output, and the quoted output path comes last. Settings that are empty
                         // only add extra spaces between arguments.
                         cmd = " -i \"" +
-                            op1.ToString() + "\"" + ' ' + ftpForm.deinterlace + ' ' + ' ' + ftpForm.intime + ' ' + ftpForm.Outtime + ftpForm.Videobitrate + ' ' + temp
-                            + ' ' + ftpForm.framerate + ' ' + ftpForm.size + ' ' + ftpForm.videoCodec
-                            + ' ' + ftpForm.audioCodec + ' ' + ftpForm.aspect + ' ' + ftpForm.audioFrequency + ' ' + ftpForm.audioBitrate + ' '
-                            + ftpForm.audioRequired + ' ' + ftpForm.videoRequired + ' ' + ftpForm.audioChannel + ' ' + ftpForm.videoFrame
-                            + ' ' + ftpForm.aq + ' ' + ftpForm.vtag + ' ' + ftpForm.g + ' ' + ftpForm.cropbottom + ' ' + ftpForm.cropTop + ' '
-                            + ftpForm.target + ' ' + ftpForm.@async + ' ' + ftpForm.maxrate + ' ' + ftpForm.qmin + ' ' + ftpForm.qmax + ' ' + ftpForm.bufsize + ' ' + ftpForm.mbd + ' '
-                            + ftpForm.bf + ' ' + ' ' + ftpForm.flags + ' ' + ftpForm.trellis + ' ' + ftpForm.mv +
-                            ' ' + ftpForm.aic + ' ' + ftpForm.cmp + ' ' + ftpForm.subcmp + ' ' + "\"" + p + Path.GetFileNameWithoutExtension(op) +
-                            (ftpForm.format).Replace(" ", "").Replace("-f", ".") + "\"";
+                            op1.ToString() + "\"" + ' ' + frm.deinterlace + ' ' + ' ' + frm.intime + ' ' + frm.Outtime + frm.Videobitrate + ' ' + temp
+                            + ' ' + frm.framerate + ' ' + frm.size + ' ' + frm.videoCodec
+                            + ' ' + frm.audioCodec + ' ' + frm.aspect + ' ' + frm.audioFrequency + ' ' + frm.audioBitrate + ' '
+                            + frm.audioRequired + ' ' + frm.videoRequired + ' ' + frm.audioChannel + ' ' + frm.videoFrame
+                            + ' ' + frm.aq + ' ' + frm.vtag + ' ' + frm.g + ' ' + frm.cropbottom + ' ' + frm.cropTop + ' '
+                            + frm.target + ' ' + frm.@async + ' ' + frm.maxrate + ' ' + frm.qmin + ' ' + frm.qmax + ' ' + frm.bufsize + ' ' + frm.mbd + ' '
+                            + frm.bf + ' ' + ' ' + frm.flags + ' ' + frm.trellis + ' ' + frm.mv +
+                            ' ' + frm.aic + ' ' + frm.cmp + ' ' + frm.subcmp + ' ' + "\"" + p + Path.GetFileNameWithoutExtension(op) +
+                            (frm.format).Replace(" ", "").Replace("-f", ".") + "\"";
 
                         // Blocks until ffmpeg ends or the read loop breaks. The row's status is
                         // set inside.
                         ConvertNow(cmd, currTask);
                         maximum_progress = maximum;
                         if (currTask >= 0)
-                            uthi.SetQueueTaskText12(0, currTask, maximum_progress);
+                            uith.SetTaskPercentUncapped(0, currTask, maximum_progress);
 
                     }
                 }
@@ -303,7 +303,7 @@ namespace Renderer
             // Only the lane that finishes last re-enables the button. Each lane clears its own
             // flag when it starts.
             if (queueEnd2 == 1)
-                uthi.ConvertButton5(true);
+                uith.ConvertButton5(true);
         }
 
         #endregion
@@ -318,20 +318,20 @@ namespace Renderer
             string op, op1;
             int[] frame = new int[100];
 
-            string p = ftpForm.outputFile + "\\";
-            while (uthi.GetNumberOfTasksInQueue() > currTask1)
+            string p = frm.outputFile + "\\";
+            while (uith.GetNumberOfTasksInQueue() > currTask1)
             {
-                uthi.ConvertButton5(false);
+                uith.ConvertButton5(false);
                 string cmd = "";
-                if (uthi.GetQueueTaskstatus(currTask1, 1) != "In Progress")
+                if (uith.GetQueueTaskstatus(currTask1, 1) != "In Progress")
                 {
-                    if (uthi.GetQueueTaskstatus(currTask1, 1) != "Success")
+                    if (uith.GetQueueTaskstatus(currTask1, 1) != "Success")
                     {
-                        string temp = ftpForm.format.Replace("-f wmv", "");
-                        temp = ftpForm.format.Replace("-f dv", "");
+                        string temp = frm.format.Replace("-f wmv", "");
+                        temp = frm.format.Replace("-f dv", "");
                         temp = temp.Replace("-f mpg", "");
                         if(temp.Contains("gif"))
-                            ftpForm.target = "-pix_fmt rgb24";
+                            frm.target = "-pix_fmt rgb24";
                         temp = temp.Replace("-f gif", "");
                         temp = temp.Replace("-f mkv", "");
                         temp = temp.Replace("-f ts", "");
@@ -341,34 +341,34 @@ namespace Renderer
                         temp = temp.Replace("-f  mpg", "");
                         temp = temp.Replace("-f wmv", "");
 
-                        op1 = uthi.GetQueueTaskText1(currTask1);
-                        op =uthi.GetQueueTaskText(currTask1);
-                        if (File.Exists(p + Path.GetFileNameWithoutExtension(op) + ftpForm.format.Replace(" ", "").Replace("-f", ".")))
+                        op1 = uith.GetQueueTaskPath(currTask1);
+                        op =uith.GetQueueTaskText(currTask1);
+                        if (File.Exists(p + Path.GetFileNameWithoutExtension(op) + frm.format.Replace(" ", "").Replace("-f", ".")))
                         {
                             rename_file = op;
-                            Rename__Form r = new Rename__Form(ftpForm);
-                            ftpForm.Invoke((MethodInvoker)(() => r.ShowDialog()));
+                            Rename__Form r = new Rename__Form(frm);
+                            frm.Invoke((MethodInvoker)(() => r.ShowDialog()));
                             op = rename_file;
 
 
-                            p = ftpForm.outputFile + "\\";
+                            p = frm.outputFile + "\\";
 
 
                         }
                         cmd = " -i \"" +
-                            op1.ToString() + "\"" + ' ' + ftpForm.deinterlace + ' ' + ' ' + ftpForm.intime + ' ' + ftpForm.Outtime + ftpForm.Videobitrate + ' ' + temp
-                            + ' ' + ftpForm.framerate + ' ' + ftpForm.size + ' ' + ftpForm.videoCodec
-                            + ' ' + ftpForm.audioCodec + ' ' + ftpForm.aspect + ' ' + ftpForm.audioFrequency + ' ' + ftpForm.audioBitrate + ' '
-                            + ftpForm.audioRequired + ' ' + ftpForm.videoRequired + ' ' + ftpForm.audioChannel + ' ' + ftpForm.videoFrame
-                            + ' ' + ftpForm.aq + ' ' + ftpForm.vtag + ' ' + ftpForm.g + ' ' + ftpForm.cropbottom + ' ' + ftpForm.cropTop + ' '
-                            + ftpForm.target + ' ' + ftpForm.@async + ' ' + ftpForm.maxrate + ' ' + ftpForm.qmin + ' ' + ftpForm.qmax + ' ' + ftpForm.bufsize + ' ' + ftpForm.mbd + ' '
-                            + ftpForm.bf + ' ' + ' ' + ftpForm.flags + ' ' + ftpForm.trellis + ' ' + ftpForm.mv +
-                            ' ' + ftpForm.aic + ' ' + ftpForm.cmp + ' ' + ftpForm.subcmp + ' ' + "\"" + p + Path.GetFileNameWithoutExtension(op) +
-                            (ftpForm.format).Replace(" ", "").Replace("-f", ".") + "\"";
+                            op1.ToString() + "\"" + ' ' + frm.deinterlace + ' ' + ' ' + frm.intime + ' ' + frm.Outtime + frm.Videobitrate + ' ' + temp
+                            + ' ' + frm.framerate + ' ' + frm.size + ' ' + frm.videoCodec
+                            + ' ' + frm.audioCodec + ' ' + frm.aspect + ' ' + frm.audioFrequency + ' ' + frm.audioBitrate + ' '
+                            + frm.audioRequired + ' ' + frm.videoRequired + ' ' + frm.audioChannel + ' ' + frm.videoFrame
+                            + ' ' + frm.aq + ' ' + frm.vtag + ' ' + frm.g + ' ' + frm.cropbottom + ' ' + frm.cropTop + ' '
+                            + frm.target + ' ' + frm.@async + ' ' + frm.maxrate + ' ' + frm.qmin + ' ' + frm.qmax + ' ' + frm.bufsize + ' ' + frm.mbd + ' '
+                            + frm.bf + ' ' + ' ' + frm.flags + ' ' + frm.trellis + ' ' + frm.mv +
+                            ' ' + frm.aic + ' ' + frm.cmp + ' ' + frm.subcmp + ' ' + "\"" + p + Path.GetFileNameWithoutExtension(op) +
+                            (frm.format).Replace(" ", "").Replace("-f", ".") + "\"";
 
                         ConvertNow1(cmd, currTask1);
                         maximum1_progress = maximum;
-                        uthi.SetQueueTaskText1(0);
+                        uith.SetProgressValue(0);
                     }
                 }
                 currTask1+=2;
@@ -378,7 +378,7 @@ namespace Renderer
             queueEnd2 = 1;
             if (queueEnd1 == 1)
             {
-                uthi.ConvertButton5(true);
+                uith.ConvertButton5(true);
             }
         }
         #endregion
@@ -402,7 +402,7 @@ namespace Renderer
             proc1.Exited += new EventHandler(proc1_Exited);
 
             currTask = currTask1;
-            uthi.setQueueTaskstatus(currTask, 1, "In Progress");
+            uith.setQueueTaskstatus(currTask, 1, "In Progress");
             proc1.EnableRaisingEvents = true;
             success = 0;
             proc1.Start();
@@ -414,7 +414,7 @@ namespace Renderer
             {
                 string line = reader.ReadLine();
                 // Every raw stderr line is passed to the UI before any parsing.
-                uthi.SetQueueTaskText1(line);
+                uith.AppendLog(line);
 
                 #region execute_conversion
                 if ((line != null) && (stop1 == 0))
@@ -465,7 +465,7 @@ namespace Renderer
                         char a = '=';
                         string[] split1 = line.Split(a);
                         currTask = currTask1;
-                        uthi.SetQueueTaskText1(int.Parse(split1[1].Replace("fps", "")),currTask,maximum1_progress);
+                        uith.SetTaskPercent(int.Parse(split1[1].Replace("fps", "")),currTask,maximum1_progress);
                         success = 1;
                     }
                     else if (line.Contains("time="))
@@ -484,7 +484,7 @@ namespace Renderer
                         maximum1_progress = int.Parse(get);
                         currTask = currTask1;
 
-                        uthi.SetQueueTaskText12(int.Parse(s4),currTask1, maximum1_progress);
+                        uith.SetTaskPercentUncapped(int.Parse(s4),currTask1, maximum1_progress);
                     }
                     else if (line.Contains("Error"))
                     {
@@ -517,19 +517,19 @@ namespace Renderer
             // is therefore marked "Error", and a stopped run keeps its current status.
             if ((success == 0) && (stop1 == 0))
             {
-                uthi.setQueueTaskstatus(currTask, 1, "Error");
-                uthi.SetQueueTaskText12(0, currTask, 0);
+                uith.setQueueTaskstatus(currTask, 1, "Error");
+                uith.SetTaskPercentUncapped(0, currTask, 0);
             }
 
             else
                 if (stop1 == 0)
-                    uthi.setQueueTaskstatus(currTask, 1, "Success");
-            uthi.SetQueueTaskText12(0, currTask, 0);
+                    uith.setQueueTaskstatus(currTask, 1, "Success");
+            uith.SetTaskPercentUncapped(0, currTask, 0);
             // Clearing stop1 lets the next row in this lane start unstopped. The button comes back
             // here only when neither lane runs; a running queue gives it back at its end.
             stop1 = 0;
             if (queueEnd1 == 1 && queueEnd2 == 1)
-                uthi.ConvertButton5(true);
+                uith.ConvertButton5(true);
         }
         private void proc1_Exited(object sender, EventArgs e)
         {
@@ -583,7 +583,7 @@ namespace Renderer
             proc.Exited += new EventHandler(proc_Exited);
 
 
-            uthi.setQueueTaskstatus(taskno, 1, "In Progress");
+            uith.setQueueTaskstatus(taskno, 1, "In Progress");
             proc.EnableRaisingEvents = true;
             flag1 = 0;
             proc.Start();
@@ -650,7 +650,7 @@ namespace Renderer
                         flag1 = 1;
                         string[] split1 = line.Split(a);
                         taskno = currTask;
-                        uthi.SetQueueTaskText1(int.Parse(split1[1].Replace("fps", "")),taskno,maximum_progress);
+                        uith.SetTaskPercent(int.Parse(split1[1].Replace("fps", "")),taskno,maximum_progress);
                     }
                     else if (line.Contains("time="))
                     {
@@ -664,7 +664,7 @@ namespace Renderer
 
                         currTask2 = currTask;
                         maximum_progress = int.Parse(s3a);
-                        uthi.SetQueueTaskText12(int.Parse(s4),currTask2, maximum_progress);
+                        uith.SetTaskPercentUncapped(int.Parse(s4),currTask2, maximum_progress);
                     }
                     else if (line.ToLower().Contains("error"))
                     {
@@ -699,19 +699,19 @@ namespace Renderer
             if ((flag1 == 0) && (stop == 0))
             {
                 taskno = currTask;
-                uthi.setQueueTaskstatus(taskno, 1, "Error");
-                uthi.SetQueueTaskText12(0,taskno, 0);
+                uith.setQueueTaskstatus(taskno, 1, "Error");
+                uith.SetTaskPercentUncapped(0,taskno, 0);
             }
 
             else
                 if (stop == 0)
-                    uthi.setQueueTaskstatus(taskno, 1, "Success");
+                    uith.setQueueTaskstatus(taskno, 1, "Success");
 
-            uthi.SetQueueTaskText12(0, taskno, 0);
+            uith.SetTaskPercentUncapped(0, taskno, 0);
             stop = 0;
             // As in ConvertNow1, the button comes back here only when neither lane runs.
             if (queueEnd1 == 1 && queueEnd2 == 1)
-                uthi.ConvertButton5(true);
+                uith.ConvertButton5(true);
 
         }
 

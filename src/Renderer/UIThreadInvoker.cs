@@ -11,55 +11,55 @@ namespace Renderer
     /// </summary>
     class UIThreadInvoker 
     {
-        MainFrm ftpForm;
+        MainFrm frm;
         public UIThreadInvoker(MainFrm frm)
         {
-            ftpForm = frm;
+            this.frm = frm;
         }
         public int GetNumberOfTasksInQueue()
         {
 
-            if (ftpForm.listView1.InvokeRequired)
+            if (frm.listView1.InvokeRequired)
             {
                 int cnt = 0;
                 // Invoke blocks until the delegate has run on the UI thread, so cnt already holds
                 // the count when it is returned.
-                ftpForm.listView1.Invoke((MethodInvoker)(() => cnt = this.GetNumberOfTasksInQueue()));
+                frm.listView1.Invoke((MethodInvoker)(() => cnt = this.GetNumberOfTasksInQueue()));
                 return cnt;
             }
             else
-                return ftpForm.listView1.Items.Count;
+                return frm.listView1.Items.Count;
         }
 
         public string GetQueueTaskText(int i)
         {
-            if (ftpForm.listView1.InvokeRequired)
+            if (frm.listView1.InvokeRequired)
             {
 
                 string text = "";
-                ftpForm.listView1.Invoke((MethodInvoker)(() => text = this.GetQueueTaskText(i)));
+                frm.listView1.Invoke((MethodInvoker)(() => text = this.GetQueueTaskText(i)));
                 return text;
             }
             else
-                return ftpForm.listView1.Items[i].Text;
+                return frm.listView1.Items[i].Text;
         }
 
         /// <summary>
         /// Returns the row's Tag as text. An out-of-range index, or a null Tag that makes ToString
         /// throw, yields "0".
         /// </summary>
-        public string GetQueueTaskText1(int i)
+        public string GetQueueTaskPath(int i)
         {
             try
             {
-                if (ftpForm.listView1.InvokeRequired)
+                if (frm.listView1.InvokeRequired)
                 {
                       string text = "";
-                      ftpForm.listView1.Invoke((MethodInvoker)(() => text = this.GetQueueTaskText1(i)));
+                      frm.listView1.Invoke((MethodInvoker)(() => text = this.GetQueueTaskPath(i)));
                       return text;
                 }
                 else
-                    return ftpForm.listView1.Items[i].Tag.ToString();
+                    return frm.listView1.Items[i].Tag.ToString();
             }
             catch (Exception e)
             {
@@ -70,18 +70,18 @@ namespace Renderer
         /// <summary>
         /// Returns "" when there is no selected item at index i or its Tag is null.
         /// </summary>
-        public string GetSelectQueueTaskText(int i)
+        public string GetSelectQueueTaskPath(int i)
         {
             try
             {
-                if (ftpForm.listView1.InvokeRequired)
+                if (frm.listView1.InvokeRequired)
                 {
                     string text = "";
-                    ftpForm.listView1.Invoke((MethodInvoker)(() => text = this.GetSelectQueueTaskText(i)));
+                    frm.listView1.Invoke((MethodInvoker)(() => text = this.GetSelectQueueTaskPath(i)));
                     return text;
                 }
                 else
-                    return ftpForm.listView1.SelectedItems[i].Tag.ToString();
+                    return frm.listView1.SelectedItems[i].Tag.ToString();
             }
             catch (Exception e)
             {
@@ -91,18 +91,18 @@ namespace Renderer
 
 
 
-        public string GetSelectQueueTaskText()
+        public string GetSelectQueueTaskPath()
         {
             try
             {
-                if (ftpForm.listView1.InvokeRequired)
+                if (frm.listView1.InvokeRequired)
                 {
                     string text = "";
-                    ftpForm.listView1.Invoke((MethodInvoker)(() => text = this.GetSelectQueueTaskText()));
+                    frm.listView1.Invoke((MethodInvoker)(() => text = this.GetSelectQueueTaskPath()));
                     return text;
                 }
                 else
-                    return ftpForm.listView1.SelectedItems[0].Tag.ToString();
+                    return frm.listView1.SelectedItems[0].Tag.ToString();
             }
             catch (Exception e)
             {
@@ -114,18 +114,18 @@ namespace Renderer
         /// <summary>
         /// Index of the first selected row, or -1 when nothing is selected.
         /// </summary>
-        public int GetSelectQueueTaskText1()
+        public int GetSelectQueueTaskIndex()
         {
             try
             {
-                if (ftpForm.listView1.InvokeRequired)
+                if (frm.listView1.InvokeRequired)
                 {
                     int text = -1;
-                    ftpForm.listView1.Invoke((MethodInvoker)(() => text = this.GetSelectQueueTaskText1()));
+                    frm.listView1.Invoke((MethodInvoker)(() => text = this.GetSelectQueueTaskIndex()));
                     return text;
                 }
                 else
-                    return ftpForm.listView1.SelectedItems[0].Index;
+                    return frm.listView1.SelectedItems[0].Index;
             }
             catch (Exception e)
             {
@@ -134,13 +134,13 @@ namespace Renderer
         }
         public void ClearlistView1( )
         {
-            if (ftpForm.listView1.InvokeRequired)
+            if (frm.listView1.InvokeRequired)
             {
-                ftpForm.listView1.Invoke((MethodInvoker)(() => this.ClearlistView1()));
+                frm.listView1.Invoke((MethodInvoker)(() => this.ClearlistView1()));
             }
             else
             {
-                ftpForm.listView1.Items.Clear();
+                frm.listView1.Items.Clear();
             }
         }
 
@@ -148,17 +148,17 @@ namespace Renderer
         /// Sets the progress bar's Maximum to i. If the current Value is above the new Maximum,
         /// WinForms lowers Value to match. A negative i throws, and the exception is swallowed.
         /// </summary>
-        public void SetQueueTaskText(int i)
+        public void SetProgressMaximum(int i)
         {
             try
             {
-                if (ftpForm.progressBar1.InvokeRequired)
+                if (frm.progressBar1.InvokeRequired)
                 {
-                    ftpForm.progressBar1.Invoke((MethodInvoker)(() => this.SetQueueTaskText(i)));
+                    frm.progressBar1.Invoke((MethodInvoker)(() => this.SetProgressMaximum(i)));
                 }
                 else
                 {
-                    ftpForm.progressBar1.Maximum = i;
+                    frm.progressBar1.Maximum = i;
                 }
 
 
@@ -175,13 +175,13 @@ namespace Renderer
         {
             try
             {
-                if (ftpForm.progressBar1.InvokeRequired)
+                if (frm.progressBar1.InvokeRequired)
                 {
-                    ftpForm.progressBar1.Invoke((MethodInvoker)(() => this.ConvertButton5(check)));
+                    frm.progressBar1.Invoke((MethodInvoker)(() => this.ConvertButton5(check)));
                 }
                 else
                 {
-                    ftpForm.button5.Enabled= check;
+                    frm.button5.Enabled= check;
                 }
 
 
@@ -195,48 +195,48 @@ namespace Renderer
         /// A Value outside Minimum..Maximum throws, and the catch then pins the bar to Maximum. For
         /// example, with Maximum 100, i = 120 shows a full bar.
         /// </summary>
-        public void SetQueueTaskText1(int i)
+        public void SetProgressValue(int i)
         {
             try
             {
                
-                    if (ftpForm.progressBar1.InvokeRequired)
+                    if (frm.progressBar1.InvokeRequired)
                     {
-                        ftpForm.progressBar1.Invoke((MethodInvoker)(() => this.SetQueueTaskText1(i)));
+                        frm.progressBar1.Invoke((MethodInvoker)(() => this.SetProgressValue(i)));
                     }
                     else
                     {
-                        ftpForm.progressBar1.Value = i;
+                        frm.progressBar1.Value = i;
                     }
            
              }
             catch (Exception e)
             {
-                if (ftpForm.progressBar1.InvokeRequired)
+                if (frm.progressBar1.InvokeRequired)
                 {
-                    ftpForm.progressBar1.Invoke((MethodInvoker)(() => { ftpForm.progressBar1.Value = ftpForm.progressBar1.Maximum; }));
+                    frm.progressBar1.Invoke((MethodInvoker)(() => { frm.progressBar1.Value = frm.progressBar1.Maximum; }));
                 }
                 else
                 {
-                    ftpForm.progressBar1.Value = ftpForm.progressBar1.Maximum;
+                    frm.progressBar1.Value = frm.progressBar1.Maximum;
                 }
            }
         }
         /// <summary>
-        /// Writes i to the log box. Exceptions are swallowed so logging never stops the calling
+        /// Writes text to the log box. Exceptions are swallowed so logging never stops the calling
         /// work.
         /// </summary>
-        public void SetQueueTaskText1(string i)
+        public void AppendLog(string text)
         {
             try
             {
-                if (ftpForm.richTextBox1.InvokeRequired)
+                if (frm.richTextBox1.InvokeRequired)
                 {
-                    ftpForm.progressBar1.Invoke((MethodInvoker)(() => { ftpForm.richTextBox1.Text = ftpForm.richTextBox1.Text + "\n" + i + "\n"; }));
+                    frm.progressBar1.Invoke((MethodInvoker)(() => { frm.richTextBox1.Text = frm.richTextBox1.Text + "\n" + text + "\n"; }));
                 }
                 else
                 {
-                    ftpForm.richTextBox1.Text = ftpForm.richTextBox1.Text + "\n" + i + "\n";
+                    frm.richTextBox1.Text = frm.richTextBox1.Text + "\n" + text + "\n";
                 }
 
 
@@ -251,15 +251,15 @@ namespace Renderer
         /// </summary>
         public void RemoveQueueTask(int i)
         {
-            if (ftpForm.listView1.InvokeRequired)
+            if (frm.listView1.InvokeRequired)
             {
-                ftpForm.listView1.Invoke((MethodInvoker)(() => this.RemoveQueueTask(i)));
+                frm.listView1.Invoke((MethodInvoker)(() => this.RemoveQueueTask(i)));
             }
             else
             {
                 try
                 {
-                    ftpForm.listView1.Items[i].Remove();
+                    frm.listView1.Items[i].Remove();
                 }
                 catch (Exception e)
                 {
@@ -276,15 +276,15 @@ namespace Renderer
         {
             try
             {
-                if (ftpForm.listView1.InvokeRequired)
+                if (frm.listView1.InvokeRequired)
                 {
-                    ftpForm.listView1.Invoke((MethodInvoker)(() => this.setQueueTaskstatus(itemno,i, text)));
+                    frm.listView1.Invoke((MethodInvoker)(() => this.setQueueTaskstatus(itemno,i, text)));
                 }
                 else
                 {
                     try
                     {
-                        ftpForm.listView1.Items[itemno].SubItems[i].Text = text;
+                        frm.listView1.Items[itemno].SubItems[i].Text = text;
                     }
                     catch (Exception e)
                     {
@@ -303,16 +303,16 @@ namespace Renderer
         public string GetQueueTaskstatus(int itemno, int i)
         {
             string text = "";
-            if (ftpForm.listView1.InvokeRequired)
+            if (frm.listView1.InvokeRequired)
             {
-                ftpForm.listView1.Invoke((MethodInvoker)(() => text = this.GetQueueTaskstatus(itemno, i)));
+                frm.listView1.Invoke((MethodInvoker)(() => text = this.GetQueueTaskstatus(itemno, i)));
                 return text;
             }
             else
             {
                 try
                 {
-                    return ftpForm.listView1.Items[itemno].SubItems[i].Text;
+                    return frm.listView1.Items[itemno].SubItems[i].Text;
                 }
                 catch (Exception e)
                 {
@@ -325,19 +325,19 @@ namespace Renderer
         /// <summary>
         /// Counts checked entries in checkedListBox1, not rows of listView1. Returns 0 on failure.
         /// </summary>
-        public int GetSelectItemCount()
+        public int GetCheckedSegmentCount()
         {
             int text = 0;
-            if (ftpForm.listView1.InvokeRequired)
+            if (frm.listView1.InvokeRequired)
             {
-                ftpForm.listView1.Invoke((MethodInvoker)(() => text = this.GetSelectItemCount()));
+                frm.listView1.Invoke((MethodInvoker)(() => text = this.GetCheckedSegmentCount()));
                 return text;
             }
             else
             {
                 try
                 {
-                    return ftpForm.checkedListBox1.CheckedItems.Count;
+                    return frm.checkedListBox1.CheckedItems.Count;
                 }
                 catch (Exception e)
                 {
@@ -351,19 +351,19 @@ namespace Renderer
         /// <summary>
         /// Text of the i-th checked entry, or "" if i is out of range.
         /// </summary>
-        public string GetSelectItemstring(int i)
+        public string GetCheckedSegment(int i)
         {
             string text = "";
-            if (ftpForm.listView1.InvokeRequired)
+            if (frm.listView1.InvokeRequired)
             {
-                ftpForm.listView1.Invoke((MethodInvoker)(() => text = this.GetSelectItemstring(i)));
+                frm.listView1.Invoke((MethodInvoker)(() => text = this.GetCheckedSegment(i)));
                 return text;
             }
             else
             {
                 try
                 {
-                    return ftpForm.checkedListBox1.CheckedItems[i].ToString();
+                    return frm.checkedListBox1.CheckedItems[i].ToString();
                 }
                 catch (Exception e)
                 {
@@ -386,13 +386,13 @@ namespace Renderer
         /// Writes a whole-number percentage into column 2 of row taskno. Example: p = 37, maximum
         /// 150 gives 24.67, shown as "24%".
         /// </summary>
-        public void SetQueueTaskText1(int p, int taskno, int maximum_progress)
+        public void SetTaskPercent(int p, int taskno, int maximum_progress)
         {
             try
             {
-                if (ftpForm.listView1.InvokeRequired)
+                if (frm.listView1.InvokeRequired)
                 {
-                    ftpForm.listView1.Invoke((MethodInvoker)(() => this.SetQueueTaskText1(p, taskno, maximum_progress)));
+                    frm.listView1.Invoke((MethodInvoker)(() => this.SetTaskPercent(p, taskno, maximum_progress)));
                 }
                 else
                 {
@@ -406,9 +406,9 @@ namespace Renderer
                     // Zero or negative, above 100, or NaN/Infinity from maximum_progress 0 all
                     // fail this range and show "0".
                     if (perc > 0 && perc <= 100)
-                        ftpForm.listView1.Items[taskno].SubItems[2].Text = ((int)perc).ToString() + "%";
+                        frm.listView1.Items[taskno].SubItems[2].Text = ((int)perc).ToString() + "%";
                     else
-                        ftpForm.listView1.Items[taskno].SubItems[2].Text = "0";
+                        frm.listView1.Items[taskno].SubItems[2].Text = "0";
 
                 }
 
@@ -422,13 +422,13 @@ namespace Renderer
         /// Unlike the method above, any nonzero percentage is shown. Example: p = 300, maximum 200
         /// shows "150%".
         /// </summary>
-        public void SetQueueTaskText12(int p, int taskno, int maximum_progress)
+        public void SetTaskPercentUncapped(int p, int taskno, int maximum_progress)
         {
             try
             {
-                if (ftpForm.listView1.InvokeRequired)
+                if (frm.listView1.InvokeRequired)
                 {
-                    ftpForm.listView1.Invoke((MethodInvoker)(() => this.SetQueueTaskText12(p, taskno, maximum_progress)));
+                    frm.listView1.Invoke((MethodInvoker)(() => this.SetTaskPercentUncapped(p, taskno, maximum_progress)));
                 }
                 else
                 {
@@ -442,9 +442,9 @@ namespace Renderer
                    
 
                     if (perc != 0)
-                        ftpForm.listView1.Items[taskno].SubItems[2].Text = ((int)perc).ToString() + "%";
+                        frm.listView1.Items[taskno].SubItems[2].Text = ((int)perc).ToString() + "%";
                     else
-                        ftpForm.listView1.Items[taskno].SubItems[2].Text = "0";
+                        frm.listView1.Items[taskno].SubItems[2].Text = "0";
 
                 }
 

@@ -318,11 +318,11 @@ namespace Renderer.Tests
                 Ui.Call(uith, method, p, 0, max);
                 return f.listView1.Items[0].SubItems[2].Text;
             }
-            Assert.Equal("24%", Progress("SetQueueTaskText1", 37, 150));
-            Assert.Equal("0", Progress("SetQueueTaskText1", 300, 200));
-            Assert.Equal("0", Progress("SetQueueTaskText1", 5, 0));
-            Assert.Equal("150%", Progress("SetQueueTaskText12", 300, 200));
-            Assert.Equal("0", Progress("SetQueueTaskText12", 0, 200));
+            Assert.Equal("24%", Progress("SetTaskPercent", 37, 150));
+            Assert.Equal("0", Progress("SetTaskPercent", 300, 200));
+            Assert.Equal("0", Progress("SetTaskPercent", 5, 0));
+            Assert.Equal("150%", Progress("SetTaskPercentUncapped", 300, 200));
+            Assert.Equal("0", Progress("SetTaskPercentUncapped", 0, 200));
             f.Close();
         }
     }
