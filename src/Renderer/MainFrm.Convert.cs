@@ -304,9 +304,9 @@ namespace Renderer
             {
                 Play.Enabled = false;
                 //Get Selected File and play
-                a = uith.GetSelectQueueTaskPath(player_count);
+                mediaPath = uith.GetSelectQueueTaskPath(player_count);
                 Thread.Sleep(1000);
-                using (var media = new MyLibVLC.VlcMedia(instance, a))
+                using (var media = new MyLibVLC.VlcMedia(instance, mediaPath))
                 {
                     // One player is kept and given new media, so starting playback again reuses
                     // the same player.
@@ -332,7 +332,7 @@ namespace Renderer
             {
                 //Get Selected File and play
 
-                this.QueueThread1 = new Thread(excuete1);
+                this.QueueThread1 = new Thread(PlayWithFfplay);
                 //thread will run in the background
 
                 this.QueueThread1.IsBackground = true;
@@ -345,27 +345,27 @@ namespace Renderer
         /// Runs ffplay.exe from the application folder on the selected file. An empty string from
         /// the queue means nothing is selected.
         /// </summary>
-        private void excuete1()
+        private void PlayWithFfplay()
         {
             Thread.Sleep(1000);
-            string a = uith.GetSelectQueueTaskPath();
+            string file = uith.GetSelectQueueTaskPath();
 
 
 
-            if (a == "")
+            if (file == "")
             {
                 MessageBox.Show("Please select an Item to play");
             }
             else
             {
                 // The path is quoted so that a path with spaces reaches ffplay as one argument.
-                string input = "\"" + a.ToString() + "\"";
+                string input = "\"" + file.ToString() + "\"";
                 string path = System.Windows.Forms.Application.StartupPath + "\\";
-                string ffmpeg = path + "ffplay.exe";
+                string ffplay = path + "ffplay.exe";
 
 
                 System.Diagnostics.Process proc = new System.Diagnostics.Process();
-                proc.StartInfo.FileName = ffmpeg;
+                proc.StartInfo.FileName = ffplay;
                 proc.StartInfo.Arguments = input;
                 // Redirecting output requires UseShellExecute to be false.
                 proc.StartInfo.UseShellExecute = false;

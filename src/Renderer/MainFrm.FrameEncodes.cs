@@ -93,8 +93,8 @@ namespace Renderer
             }
            #endregion
             richTextBox1.Visible = true;
-            temp1 = " -r  3 ";
-            temp2 = "-r 3";
+            frameSplitRate = " -r  3 ";
+            frameInputRate = "-r 3";
             if (!backgroundWorker3.IsBusy)
                 backgroundWorker3.RunWorkerAsync();
         }
@@ -180,12 +180,12 @@ namespace Renderer
                 if (Advanced_flag == 1)
                 {
                     richTextBox1.Visible = true;
-                    temp1 = " ";
+                    frameSplitRate = " ";
                     // The first pass keeps every source frame, and the output rate is the source
                     // rate divided by speed. For example, "30 tbr" with a speed of 2 gives "-r
                     // 15". This needs a selected list item whose eighth column holds the rate, and
                     // float.Parse uses the current culture's decimal separator.
-                    temp2 = " -r " + ((float.Parse((listView1.SelectedItems[0].SubItems[7].Text).Replace("tbr", "")) / speed).ToString());
+                    frameInputRate = " -r " + ((float.Parse((listView1.SelectedItems[0].SubItems[7].Text).Replace("tbr", "")) / speed).ToString());
                     if (!backgroundWorker3.IsBusy)
                         backgroundWorker3.RunWorkerAsync();
                 }
@@ -207,51 +207,51 @@ namespace Renderer
                 Directory.CreateDirectory(Application.StartupPath + "\\temp");
             }
 
-            a = uith.GetQueueTaskPath(uith.GetSelectQueueTaskIndex());
-            // The first pass writes frames as temp\1.jpg, temp\2.jpg and so on; temp1 is inserted
+            mediaPath = uith.GetQueueTaskPath(uith.GetSelectQueueTaskIndex());
+            // The first pass writes frames as temp\1.jpg, temp\2.jpg and so on; frameSplitRate is inserted
             // before the output options, so " -r  3 " samples three frames per second, while an
-            // empty temp1 keeps the source rate.
-            cmd = " -i \"" + a + "\"" + temp1 + "-vcodec  mjpeg \"" + Application.StartupPath + "\\temp\\%d.jpg\"";
+            // empty frameSplitRate keeps the source rate.
+            cmd = " -i \"" + mediaPath + "\"" + frameSplitRate + "-vcodec  mjpeg \"" + Application.StartupPath + "\\temp\\%d.jpg\"";
             int arg = uith.GetSelectQueueTaskIndex();
             QExecuter.ConvertNow(cmd, arg);
-            QExecuter.b = uith.GetQueueTaskText(arg);
+            QExecuter.outputName = uith.GetQueueTaskText(arg);
             uith.SetProgressValue(0);
             outputFile = Output_Folder.Text + "\\";
             outputFile = Output_Folder.Text + "\\";
             // The output name is the queue entry's name without its extension plus an extension
             // built from the format option, so "clip.avi" with "-f mp4" becomes "clip.mp4".
-            if (File.Exists(outputFile + Path.GetFileNameWithoutExtension(QExecuter.b) + format.Replace(" ", "").Replace("-f", ".")))
+            if (File.Exists(outputFile + Path.GetFileNameWithoutExtension(QExecuter.outputName) + format.Replace(" ", "").Replace("-f", ".")))
             {
-                QExecuter.rename_file = QExecuter.b;
+                QExecuter.rename_file = QExecuter.outputName;
                 Rename__Form f = new Rename__Form(this);
                 Invoke((MethodInvoker)(() => f.ShowDialog()));
-                QExecuter.b = QExecuter.rename_file;
+                QExecuter.outputName = QExecuter.rename_file;
             }
 
             // These containers are removed from the -f switch so that FFmpeg takes the container
             // from the output file's extension. The extension itself is still built from the
             // unmodified format string.
-            string banu = format.Replace("-f wmv", "");
-            banu = banu.Replace("-f dv", "");
-            banu = banu.Replace("-f mpg", "");//mpg  :: doesnt wrk
+            string tempformat = format.Replace("-f wmv", "");
+            tempformat = tempformat.Replace("-f dv", "");
+            tempformat = tempformat.Replace("-f mpg", "");//mpg  :: doesnt wrk
             // The check runs before "-f gif" is stripped, because after the replace the text no
             // longer contains "gif".
-            if (banu.Contains("gif"))
+            if (tempformat.Contains("gif"))
                 target = "-pix_fmt rgb24";
-            banu = banu.Replace("-f gif", "");
-            banu = banu.Replace("-f mkv", "");//mkv :: doesnt wrk
+            tempformat = tempformat.Replace("-f gif", "");
+            tempformat = tempformat.Replace("-f mkv", "");//mkv :: doesnt wrk
 
-            banu = banu.Replace("-f ts", "");
+            tempformat = tempformat.Replace("-f ts", "");
 
-            banu = banu.Replace("-f m2ts", "");
+            tempformat = tempformat.Replace("-f m2ts", "");
             // The second pass reads the numbered frames written by the first pass through the same
             // %d pattern.
-            a = Application.StartupPath + "\\temp\\%d.jpg";
+            mediaPath = Application.StartupPath + "\\temp\\%d.jpg";
             deinterlace = " -qscale 1";
             // Every option is joined with spaces whether or not it is empty, so blank options only
             // add extra spaces to the command. The order matters to FFmpeg: the options before -i
             // apply to the input frames, and the rest apply to the output file.
-            cmd = temp2 + ' ' + " -i  \"" + a + "\"" + ' ' + deinterlace + ' ' + Videobitrate + ' ' + banu + ' ' + framerate + ' ' + size + ' ' + "-loop_output 0" + ' ' + videoCodec + ' ' + audioCodec + ' ' + aspect + ' ' + audioFrequency + ' ' + audioBitrate + ' ' + audioRequired + ' ' + videoRequired + ' ' + audioChannel + ' ' + videoFrame + ' ' + aq + ' ' + vtag + ' ' + g + ' ' + cropbottom + ' ' + cropTop + ' ' + target + ' ' + async + ' ' + maxrate + ' ' + qmin + ' ' + qmax + ' ' + bufsize + ' ' + mbd + ' ' + bf + ' ' + ' ' + flags + ' ' + trellis + ' ' + mv + ' ' + aic + ' ' + cmp + ' ' + subcmp + ' ' + "\"" + outputFile + Path.GetFileNameWithoutExtension(QExecuter.b) + format.Replace(" ", "").Replace("-f", ".") + "\"";
+            cmd = frameInputRate + ' ' + " -i  \"" + mediaPath + "\"" + ' ' + deinterlace + ' ' + Videobitrate + ' ' + tempformat + ' ' + framerate + ' ' + size + ' ' + "-loop_output 0" + ' ' + videoCodec + ' ' + audioCodec + ' ' + aspect + ' ' + audioFrequency + ' ' + audioBitrate + ' ' + audioRequired + ' ' + videoRequired + ' ' + audioChannel + ' ' + videoFrame + ' ' + aq + ' ' + vtag + ' ' + g + ' ' + cropbottom + ' ' + cropTop + ' ' + target + ' ' + async + ' ' + maxrate + ' ' + qmin + ' ' + qmax + ' ' + bufsize + ' ' + mbd + ' ' + bf + ' ' + ' ' + flags + ' ' + trellis + ' ' + mv + ' ' + aic + ' ' + cmp + ' ' + subcmp + ' ' + "\"" + outputFile + Path.GetFileNameWithoutExtension(QExecuter.outputName) + format.Replace(" ", "").Replace("-f", ".") + "\"";
 
             QExecuter.ConvertNow(cmd, arg);
             string[] alreadyExisting;
@@ -389,12 +389,12 @@ namespace Renderer
                 {
                     // player_count is lowered before use, and only while it is above 0, so the
                     // index never goes below 0.
-                    a = uith.GetSelectQueueTaskPath(player_count = player_count - 1);
+                    mediaPath = uith.GetSelectQueueTaskPath(player_count = player_count - 1);
                 }
 
                 System.Threading.Thread.Sleep(1000);
                 {
-                    VlcMedia m = new VlcMedia(instance,a);
+                    VlcMedia m = new VlcMedia(instance,mediaPath);
 
                     try
                     {
@@ -420,7 +420,7 @@ namespace Renderer
             }
             catch (Exception ex)
             {
-                QueueThread1 = new Thread(new ThreadStart(excuete1));
+                QueueThread1 = new Thread(new ThreadStart(PlayWithFfplay));
                 QueueThread1.IsBackground = true;
                 QueueThread1.Start();
 
@@ -444,12 +444,12 @@ namespace Renderer
             {
                 if (listView1.SelectedItems.Count - 1 > player_count)
                 {
-                    a = uith.GetSelectQueueTaskPath(player_count = player_count + 1);
+                    mediaPath = uith.GetSelectQueueTaskPath(player_count = player_count + 1);
                 }
                 System.Threading.Thread.Sleep(1000);
-                if (a != "")
+                if (mediaPath != "")
                 {
-                    VlcMedia m = new VlcMedia(instance, a);
+                    VlcMedia m = new VlcMedia(instance, mediaPath);
                     try
                     {
                         if (player == null)
@@ -473,7 +473,7 @@ namespace Renderer
 
             catch (Exception ex)
             {
-                QueueThread1 = new Thread(new ThreadStart(excuete1));
+                QueueThread1 = new Thread(new ThreadStart(PlayWithFfplay));
                 QueueThread1.IsBackground = true;
                 QueueThread1.Start();
 
@@ -482,7 +482,7 @@ namespace Renderer
 
         /// <summary>
         /// Moves the playback position 5000 ahead, pausing around the change, and only while a file
-        /// is playing. flag1 is set to 1 on the first seek.
+        /// is playing. seeked is set to 1 on the first seek.
         /// </summary>
         private void button14_Click(object sender, EventArgs e)
         {
@@ -494,8 +494,8 @@ namespace Renderer
                     player.Pause();
                     progressBar2.Value = (int)Math.Min(player.setprogress, progressBar2.Maximum);
                     player.Play();
-                    if (flag1 == 0)
-                        flag1 = 1;
+                    if (seeked == 0)
+                        seeked = 1;
                 }
             }
         }
@@ -513,8 +513,8 @@ namespace Renderer
                     player.Pause();
                     progressBar2.Value = (int)player.setprogress;
                     player.Play();
-                    if (flag1 == 0)
-                        flag1 = 1;
+                    if (seeked == 0)
+                        seeked = 1;
                 }
             }
 
@@ -561,8 +561,8 @@ namespace Renderer
         private void button19_Click(object sender, EventArgs e)
         {
             // Explorer is started with the full output path, which opens that folder.
-            string windir = string.Format("{0}\\explorer.exe", Environment.GetEnvironmentVariable("windir"));
-            System.Diagnostics.Process.Start(new ProcessStartInfo(windir) { Arguments = Path.GetFullPath(Output_Folder.Text) });
+            string explorer = string.Format("{0}\\explorer.exe", Environment.GetEnvironmentVariable("windir"));
+            System.Diagnostics.Process.Start(new ProcessStartInfo(explorer) { Arguments = Path.GetFullPath(Output_Folder.Text) });
         }
 
         private void button20_Click(object sender, EventArgs e)

@@ -43,9 +43,9 @@ namespace Renderer
 
                         // Loads the file of the selected queue entry. The player is created on
                         // first use and reused after that.
-                        a = uith.GetSelectQueueTaskPath(player_count);
+                        mediaPath = uith.GetSelectQueueTaskPath(player_count);
                         Thread.Sleep(1000);
-                        using (VlcMedia item = new VlcMedia(instance, a))
+                        using (VlcMedia item = new VlcMedia(instance, mediaPath))
                         {
                             if (player == null)
                                 player = new VlcMediaPlayer(item);
@@ -68,9 +68,9 @@ namespace Renderer
                     }
                     catch (Exception)
                     {
-                        // Any failure while loading or starting playback hands over to excuete1 on
+                        // Any failure while loading or starting playback hands over to PlayWithFfplay on
                         // a background thread.
-                        QueueThread1 = new Thread(new ThreadStart(this.excuete1));
+                        QueueThread1 = new Thread(new ThreadStart(this.PlayWithFfplay));
                         QueueThread1.IsBackground = true;
                         QueueThread1.Start();
                     }
@@ -120,12 +120,12 @@ namespace Renderer
                         // The position is sampled twice, one second apart. If it has not moved and
                         // is past zero while IsPlaying is still true, playback is taken as
                         // finished and the buttons return to the stopped layout.
-                        long podi_Time = 0;
-                        podi_Time = player.position;
+                        long lastPosition = 0;
+                        lastPosition = player.position;
                         Thread.Sleep(1000);
-                        if (podi_Time == player.position)
+                        if (lastPosition == player.position)
                         {
-                            if (podi_Time > 0)
+                            if (lastPosition > 0)
                             {
                                 Play.Enabled = true;
                                 Pause.Enabled = false;
@@ -158,8 +158,8 @@ namespace Renderer
                     player.Pause();
                     progressBar2.Value = (int)player.setprogress;
                     player.Play();
-                    if (flag1 == 0)
-                        flag1 = 1;
+                    if (seeked == 0)
+                        seeked = 1;
 
                 }
 
@@ -187,7 +187,7 @@ namespace Renderer
         {
             // player.position is read as milliseconds, and this needs an existing player. For
             // example, 65250 becomes the TimeSpan 00:01:05.2500000.
-            TimeSpan a = TimeSpan.FromMilliseconds(player.position);
+            TimeSpan position = TimeSpan.FromMilliseconds(player.position);
             // The CheckBox only builds the entry text. It is never added to a control, and
             // checkedListBox1 receives the string.
             CheckBox c = new CheckBox();
@@ -198,12 +198,12 @@ namespace Renderer
             button10.Enabled = true;
             checkedListBox1.Visible = true;
 
-            if (flag2 == 0)
+            if (marked == 0)
             {
                 button5.Enabled = false;
                 richTextBox1.Visible = false;
-                c.Text = temp + " to " + a.ToString();
-                flag2 = 1;
+                c.Text = markStart + " to " + position.ToString();
+                marked = 1;
                 label19.Text = "Sequencer";
                 c.Location = new Point(40, 40);
 
@@ -214,16 +214,16 @@ namespace Renderer
                 button5.Enabled = false;
                 richTextBox1.Visible = false;
                 locationY = locationY + c.Size.Height;
-                c.Text = temp + " to " + a.ToString();
-                flag2 = 1;
+                c.Text = markStart + " to " + position.ToString();
+                marked = 1;
                 c.Location = new Point(40, locationY);
 
             }
 
 
             // The next mark starts where this one ends. Consecutive clicks therefore produce
-            // back-to-back segments, and the first one starts from whatever temp held before.
-            temp = a.ToString();
+            // back-to-back segments, and the first one starts from whatever markStart held before.
+            markStart = position.ToString();
 
             checkedListBox1.Items.Add(c.Text);
             
@@ -312,8 +312,8 @@ namespace Renderer
                 backgroundWorker1.RunWorkerAsync();
 
         }
-        //execuejoin execution starts here
-        public void execuejoin()
+        //ExecuteJoin execution starts here
+        public void ExecuteJoin()
         {
             // This runs on the backgroundWorker1 thread. For each selected segment it cuts an
             // intermediate file into temp, then appends all of temp into one output file and
@@ -360,13 +360,13 @@ namespace Renderer
                     intime = " -ss " + ss[0];
                     Outtime = " -to " + ss[1];
 
-                    a = uith.GetQueueTaskPath(uith.GetSelectQueueTaskIndex());
+                    mediaPath = uith.GetQueueTaskPath(uith.GetSelectQueueTaskIndex());
 
-                    cmd = " -i \"" + a + "\" -ss " + ss[0] + " -t " + ss[1] + "  -sameq  \"" + Application.StartupPath + "\\temp\\intermediate" + count.ToString() + "." + Output_format.Text + "\"";
+                    cmd = " -i \"" + mediaPath + "\" -ss " + ss[0] + " -t " + ss[1] + "  -sameq  \"" + Application.StartupPath + "\\temp\\intermediate" + count.ToString() + "." + Output_format.Text + "\"";
                     // The last argument is the intermediate path. Spaces are removed from format
                     // and "-f" becomes ".", so "-f mpg" with count 2 gives
                     // "temp\intermediate2.mpg". Empty option fields only add extra spaces.
-                    cmd = " -i " + "\"" + a.ToString() + "\"" + ' ' + deinterlace + ' ' + ' ' + intime + ' ' + Outtime
+                    cmd = " -i " + "\"" + mediaPath.ToString() + "\"" + ' ' + deinterlace + ' ' + ' ' + intime + ' ' + Outtime
                             + ' ' + Videobitrate + ' '
                             + tempformat + ' '
                             + framerate + ' '
@@ -431,24 +431,24 @@ namespace Renderer
             cmd = "";
             string templist = "";
             int st = uith.GetSelectQueueTaskIndex();
-            QExecuter.b = uith.GetQueueTaskText(st);
+            QExecuter.outputName = uith.GetQueueTaskText(st);
             uith.SetProgressValue(0);
             // This runs on the worker thread, so the form's controls and the dialog are reached
             // through Invoke on the UI thread.
             Invoke((MethodInvoker)(() => outputFile = Output_Folder.Text + "\\"));
             // GetFileNameWithoutExtension drops only the last extension, so "my.clip.avi" becomes
             // "my.clip".
-            if (File.Exists(outputFile + Path.GetFileNameWithoutExtension(QExecuter.b) + format.Replace(" ", "").Replace("-f", ".")))
+            if (File.Exists(outputFile + Path.GetFileNameWithoutExtension(QExecuter.outputName) + format.Replace(" ", "").Replace("-f", ".")))
             {
-                QExecuter.rename_file = QExecuter.b;
+                QExecuter.rename_file = QExecuter.outputName;
                 Rename__Form Rname = new Rename__Form(this);
                 Invoke((MethodInvoker)(() => Rname.ShowDialog()));
-                QExecuter.b = QExecuter.rename_file;
+                QExecuter.outputName = QExecuter.rename_file;
             }
             System.IO.FileStream w = null;
 
             // open the output file for appending (create it if missing)
-            w = System.IO.File.Open(outputFile + Path.GetFileNameWithoutExtension(QExecuter.b) + format.Replace(" ", "").Replace("-f", "."), System.IO.FileMode.Append);
+            w = System.IO.File.Open(outputFile + Path.GetFileNameWithoutExtension(QExecuter.outputName) + format.Replace(" ", "").Replace("-f", "."), System.IO.FileMode.Append);
 
             // Every file found in temp is appended, in the order Directory.GetFiles returns them.
             // Each one is copied in a single Read and Write of its full length.
@@ -522,12 +522,12 @@ namespace Renderer
 
         }
         /// <summary>
-        /// execuejoin runs here on the worker thread, not on the UI thread.
+        /// ExecuteJoin runs here on the worker thread, not on the UI thread.
         /// </summary>
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
 
-            execuejoin();
+            ExecuteJoin();
         }
         #endregion
         #region"Code for Form Clip"
@@ -648,27 +648,27 @@ namespace Renderer
                     intime = " -ss " + ss[0];
                     Outtime = " -to " + ss[1];
 
-                    a = uith.GetSelectQueueTaskPath();
+                    mediaPath = uith.GetSelectQueueTaskPath();
 
 
                     int st = uith.GetSelectQueueTaskIndex();
-                    QExecuter.b = uith.GetQueueTaskText(st);
+                    QExecuter.outputName = uith.GetQueueTaskText(st);
 
 
                     Invoke((MethodInvoker)(() => outputFile = Output_Folder.Text + "\\"));
                     // The check looks for this segment's numbered output name.
-                    if (File.Exists(outputFile + Path.GetFileNameWithoutExtension(QExecuter.b) + count.ToString() + format.Replace(" ", "").Replace("-f", ".")))
+                    if (File.Exists(outputFile + Path.GetFileNameWithoutExtension(QExecuter.outputName) + count.ToString() + format.Replace(" ", "").Replace("-f", ".")))
                     {
-                        QExecuter.rename_file = QExecuter.b;
+                        QExecuter.rename_file = QExecuter.outputName;
                         Rename__Form Rname = new Rename__Form(this);
                         Invoke((MethodInvoker)(() => Rname.ShowDialog()));
-                        QExecuter.b = QExecuter.rename_file;
+                        QExecuter.outputName = QExecuter.rename_file;
                     }
 
                     // The output name is the queued file name without its extension, then the
                     // segment number, then the extension. For example, "clip.avi" with "-f mp4"
                     // and count 0 gives "clip0.mp4" in Output_Folder.
-                    cmd = " -i " + "\"" + a.ToString() + "\"" + ' ' + deinterlace + ' ' + ' ' + intime + ' ' + Outtime
+                    cmd = " -i " + "\"" + mediaPath.ToString() + "\"" + ' ' + deinterlace + ' ' + ' ' + intime + ' ' + Outtime
                             + ' ' + Videobitrate + ' '
                             + tempformat + ' '
                             + framerate + ' '
@@ -701,7 +701,7 @@ namespace Renderer
                                 + aic + ' '
                                 + cmp + ' '
                                 + subcmp + ' '
-                                + "\"" + outputFile + Path.GetFileNameWithoutExtension(QExecuter.b)
+                                + "\"" + outputFile + Path.GetFileNameWithoutExtension(QExecuter.outputName)
                                 + count.ToString() + format.Replace(" ", "").Replace("-f", ".") + "\"";
 
 

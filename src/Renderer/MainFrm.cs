@@ -148,17 +148,17 @@ namespace Renderer
         public Button button20;
         #endregion
         #region<!--- Global Var ----->
-        public int flag1 = 0;
+        public int seeked = 0;
         public ColumnHeader CtimeLeft = new ColumnHeader();
         [DllImport("user32.dll")]
         static extern bool ShowWindow(IntPtr hWnd, int nCmdShow);
-        public int flag2 = 0;
+        public int marked = 0;
 
-        public string temp = "0";
+        public string markStart = "0";
         public int locationY = 0;
         public string cmd = "";
-        public string temp1 = "";
-        public string temp2 = "";
+        public string frameSplitRate = "";
+        public string frameInputRate = "";
 
         public string inputFile = "";
         public string outputFile = "";
@@ -183,7 +183,7 @@ namespace Renderer
         public string cropTop = "";
         public string target = "";
         public string mv = "";
-        public string a = "";
+        public string mediaPath = "";
         public string async = "";
         /// <summary>
         /// Starts non-empty, so the deinterlace switch is on unless something clears it. The

@@ -48,7 +48,7 @@ namespace Renderer
         public nint pr;
         public int CurrentTask;
         public string rename_file;
-        public string b = "";
+        public string outputName = "";
         public int flag = 0;
         public int flag1 = 0;
 

@@ -141,7 +141,7 @@ namespace Renderer.Tests
             Assert.False(File.Exists(Path.Combine(dir, "a.avi")));
 
             Ui.Answer(() => Ui.Click(f, "button12_Click"), d => { d.Controls.OfType<NumericUpDown>().First().Value = 2; d.AcceptButton.PerformClick(); });
-            Assert.Equal(" -r 12.5", f.temp2);
+            Assert.Equal(" -r 12.5", f.frameInputRate);
             Assert.True(Idle(f, "backgroundWorker3"));
             Assert.InRange(Seconds(Path.Combine(dir, "a.avi")), 3.5, 4.5);
             f.Close();
