@@ -34,7 +34,7 @@ namespace IMAPI2.Interop {
   public interface DDiscFormat2EraseEvents
   {
     [
-      DispId((int)0x00000200),
+      DispId(0x00000200),
       MethodImpl(MethodImplOptions.InternalCall)
     ]
     void Update(

@@ -19,7 +19,7 @@ namespace IMAPI2.Interop {
   public interface DDiscFormat2TrackAtOnceEvents
   {
     [
-      DispId((int)0x00000200),
+      DispId(0x00000200),
       MethodImpl(MethodImplOptions.InternalCall)
     ]
     void Update(

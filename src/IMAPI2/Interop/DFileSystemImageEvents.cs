@@ -18,7 +18,7 @@ namespace IMAPI2.Interop {
   public interface DFileSystemImageEvents
   {
     [
-      DispId((int)0x00000100),
+      DispId(0x00000100),
       MethodImpl(MethodImplOptions.InternalCall)
     ]
     void Update(

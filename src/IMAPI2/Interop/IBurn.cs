@@ -24,7 +24,7 @@ namespace IMAPI2.Interop {
     /// by it.
     /// </summary>
     [
-      DispId((int)0x00000200),
+      DispId(0x00000200),
       MethodImplAttribute(MethodImplOptions.InternalCall)
     ]
     void Update(
@@ -45,7 +45,7 @@ namespace IMAPI2.Interop {
     /// Write engine progress arrives at dispatch id 0x100, not 0x200 as on the format interfaces.
     /// </summary>
     [
-      DispId((int)0x00000100),
+      DispId(0x00000100),
       MethodImplAttribute(MethodImplOptions.InternalCall)
     ]
     void Update(

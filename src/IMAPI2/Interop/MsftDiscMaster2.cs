@@ -16,7 +16,7 @@ namespace IMAPI2.Interop {
   public interface DDiscMaster2Events
   {
     [
-      DispId((int)0x00000100),
+      DispId(0x00000100),
       MethodImpl(MethodImplOptions.InternalCall)
     ]
     void NotifyDeviceAdded(
@@ -24,7 +24,7 @@ namespace IMAPI2.Interop {
         [In] [MarshalAs(UnmanagedType.BStr)] string uniqueId);
 
     [
-      DispId((int)0x00000101),
+      DispId(0x00000101),
       MethodImpl(MethodImplOptions.InternalCall)
     ]
     void NotifyDeviceRemoved(
