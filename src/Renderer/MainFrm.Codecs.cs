@@ -606,8 +606,7 @@ namespace Renderer
 						// For a concrete size the aspect is derived from it, for example 720x576
 						// gives "5:4"; an entry missing from the aspect list leaves the selection
 						// unchanged.
-						string aspect = dec2frac();
-						this.Aspect_combo.SelectedItem = aspect;
+						this.Aspect_combo.SelectedItem = dec2frac();
 						break;
 				}
 			}

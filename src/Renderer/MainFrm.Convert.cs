@@ -359,7 +359,7 @@ namespace Renderer
             else
             {
                 // The path is quoted so that a path with spaces reaches ffplay as one argument.
-                string input = "\"" + file.ToString() + "\"";
+                string input = "\"" + file + "\"";
                 string path = System.Windows.Forms.Application.StartupPath + "\\";
                 string ffplay = path + "ffplay.exe";
 
@@ -379,7 +379,7 @@ namespace Renderer
                 StreamReader errorreader = proc.StandardError;
                 // stderr is read to the end before WaitForExit. Otherwise ffplay could block on a
                 // full pipe while this thread waits for it to exit.
-                string vq = errorreader.ReadToEnd();
+                errorreader.ReadToEnd();
                 proc.WaitForExit();
                 proc.Dispose();
             }
@@ -397,7 +397,7 @@ namespace Renderer
             {
 
 
-                Output_Folder.Text = DLGOpen_Out.SelectedPath.ToString();
+                Output_Folder.Text = DLGOpen_Out.SelectedPath;
 
 
             }
@@ -420,10 +420,8 @@ namespace Renderer
             audio_frequency.Text = "";
             AUdio_Bitrate.Text = "";
             codec_text.Text = "";
-            var vs = size.Split('x');
             SizeW.Text = "";
             SizeH.Text = "";
-            var vz = aspect.Split(':');
             AspectW.Text = "";
             AspectH.Text = "";
             Fr_rate.Text = "";

@@ -217,7 +217,6 @@ namespace Renderer
             QExecuter.outputName = uith.GetQueueTaskText(arg);
             uith.SetProgressValue(0);
             outputFile = Output_Folder.Text + "\\";
-            outputFile = Output_Folder.Text + "\\";
             // The output name is the queue entry's name without its extension plus an extension
             // built from the format option, so "clip.avi" with "-f mp4" becomes "clip.mp4".
             if (File.Exists(outputFile + Path.GetFileNameWithoutExtension(QExecuter.outputName) + format.Replace(" ", "").Replace("-f", ".")))
@@ -280,16 +279,14 @@ namespace Renderer
         {
             #region Change Option
 
-            string str = Size_Combo.SelectedItem.ToString();
-            switch (str)
+            switch (Size_Combo.SelectedItem.ToString())
             {
                 case "Same Size":
                     break;
                 case "":
                     break;
                 default:
-                    string str1 = dec2frac();
-                    Aspect_combo.SelectedItem = str1;
+                    Aspect_combo.SelectedItem = dec2frac();
                     break;
             }
 
@@ -548,7 +545,7 @@ namespace Renderer
 
             if (DLGOpen_Out.ShowDialog(this) == DialogResult.OK && DLGOpen_Out.SelectedPath.Length > 0)
             {
-                Output_Folder.Text = DLGOpen_Out.SelectedPath.ToString();
+                Output_Folder.Text = DLGOpen_Out.SelectedPath;
             }
             else
             {

@@ -120,8 +120,7 @@ namespace Renderer
                         // The position is sampled twice, one second apart. If it has not moved and
                         // is past zero while IsPlaying is still true, playback is taken as
                         // finished and the buttons return to the stopped layout.
-                        long lastPosition = 0;
-                        lastPosition = player.position;
+                        long lastPosition = player.position;
                         Thread.Sleep(1000);
                         if (lastPosition == player.position)
                         {
@@ -182,7 +181,6 @@ namespace Renderer
             e.Effect = DragDropEffects.Copy;
         }
         #region "Code for Label Click"
-        //I30. Symphony Sequencer and Timeline Editor - Label Click
         private void button8_Click_1(object sender, EventArgs e)
         {
             // player.position is read as milliseconds, and this needs an existing player. For
@@ -319,10 +317,8 @@ namespace Renderer
             // intermediate file into temp, then appends all of temp into one output file and
             // deletes the temp files.
             int count = 0;
-            string sa;
 
             int originalTrim = 0;
-            int temp = 0;
             // These containers are removed from the option string, so the encoder is not given
             // "-f" for them. The output extension is still built from the full format, so "-f mkv"
             // gives an empty option here and a ".mkv" file name.
@@ -339,7 +335,6 @@ namespace Renderer
             tempformat = tempformat.Replace("-f m2ts", "");
             Thread.Sleep(1000);
 
-            Process proc = new Process();
 
             int j = 0;
             while (j < uith.GetCheckedSegmentCount())
@@ -366,7 +361,7 @@ namespace Renderer
                     // The last argument is the intermediate path. Spaces are removed from format
                     // and "-f" becomes ".", so "-f mpg" with count 2 gives
                     // "temp\intermediate2.mpg". Empty option fields only add extra spaces.
-                    cmd = " -i " + "\"" + mediaPath.ToString() + "\"" + ' ' + deinterlace + ' ' + ' ' + intime + ' ' + Outtime
+                    cmd = " -i " + "\"" + mediaPath + "\"" + ' ' + deinterlace + ' ' + ' ' + intime + ' ' + Outtime
                             + ' ' + Videobitrate + ' '
                             + tempformat + ' '
                             + framerate + ' '
@@ -403,18 +398,14 @@ namespace Renderer
                                 + "\"" + Application.StartupPath + "\\temp\\intermediate"
                                 + count.ToString() + format.Replace(" ", "").Replace("-f", ".") + "\"";
 
-                    string tt = ss[0];
-                    string gg = tt.Replace(":", "");
-                    string ff = gg.Replace(".", "");
-                    tt = ss[1];
-                    gg = tt.Replace(":", "");
-                    string mm = gg.Replace(".", "");
-                    originalTrim += (int)((long.Parse(mm) - long.Parse(ff)) / 100000);
+                    string inDigits = ss[0].Replace(":", "").Replace(".", "");
+                    string outDigits = ss[1].Replace(":", "").Replace(".", "");
+                    originalTrim += (int)((long.Parse(outDigits) - long.Parse(inDigits)) / 100000);
 
                     uith.SetProgressValue(0);
 
                     QExecuter.subclip(ss[0], ss[1]);
-                    uith.SetProgressValue((int)((long.Parse(mm) - long.Parse(ff)) / 100000));
+                    uith.SetProgressValue((int)((long.Parse(outDigits) - long.Parse(inDigits)) / 100000));
 
                     // count only advances after subclip returns. A segment that throws therefore
                     // does not use up an intermediate number.
@@ -614,10 +605,7 @@ namespace Renderer
         private void FormClips(object sender, DoWorkEventArgs e)
         {
             int count = 0;
-            string sa;
 
-            int originalTrim = 0;
-            int temp = 0;
             string tempformat = format.Replace("-f wmv", "");
             tempformat = tempformat.Replace("-f mpg", "");
             tempformat = tempformat.Replace("-f dv", "");
@@ -629,7 +617,6 @@ namespace Renderer
             tempformat = tempformat.Replace("-f m2ts", "");
             Thread.Sleep(1000);
             count = 0;
-            Process proc = new Process();
 
             int j = 0;
             while (j < uith.GetCheckedSegmentCount())
@@ -668,7 +655,7 @@ namespace Renderer
                     // The output name is the queued file name without its extension, then the
                     // segment number, then the extension. For example, "clip.avi" with "-f mp4"
                     // and count 0 gives "clip0.mp4" in Output_Folder.
-                    cmd = " -i " + "\"" + mediaPath.ToString() + "\"" + ' ' + deinterlace + ' ' + ' ' + intime + ' ' + Outtime
+                    cmd = " -i " + "\"" + mediaPath + "\"" + ' ' + deinterlace + ' ' + ' ' + intime + ' ' + Outtime
                             + ' ' + Videobitrate + ' '
                             + tempformat + ' '
                             + framerate + ' '
@@ -706,17 +693,13 @@ namespace Renderer
 
 
 
-                    string tt = ss[0];
-                    string gg = tt.Replace(":", "");
-                    string ff = gg.Replace(".", "");
-                    tt = ss[1];
-                    gg = tt.Replace(":", "");
-                    string mm = gg.Replace(".", "");
+                    string inDigits = ss[0].Replace(":", "").Replace(".", "");
+                    string outDigits = ss[1].Replace(":", "").Replace(".", "");
                     // Each time becomes an integer by dropping ':' and '.' from the digits, so
                     // "00:02:10.500" gives 210500 and "00:01:05.250" gives 105250. The difference,
                     // 105250, divided by 100000 in integer arithmetic gives 1. long.Parse accepts
                     // the leading and trailing spaces that the " to " split leaves behind.
-                    uith.SetProgressMaximum((int)((long.Parse(mm) - long.Parse(ff)) / 100000));
+                    uith.SetProgressMaximum((int)((long.Parse(outDigits) - long.Parse(inDigits)) / 100000));
 
                     uith.SetProgressValue(0);
                     QExecuter.subclip(ss[0], ss[1]);

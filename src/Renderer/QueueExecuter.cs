@@ -68,9 +68,6 @@ namespace Renderer
         int rename2 = 0;
         string[] split1;
         string s1, s2;
-        char a11 = ',';
-        char a = ' ';
-        char a1 = ',';
         public int temp1 = 0, temp2 = 0;
         string s3 = "0";
         float seconds1 = 0;
@@ -95,11 +92,8 @@ namespace Renderer
         /// </summary>
         public void subclip(string intime, string outtime)
         {
-            string cmd1;
             int get = 0;
-            string startup = Application.StartupPath + "\\";
-            cmd1 = startup + "ffmpeg.exe";
-            proc.StartInfo.FileName = cmd1;
+            proc.StartInfo.FileName = Application.StartupPath + "\\ffmpeg.exe";
             proc.StartInfo.Arguments = frm.cmd;
             proc.StartInfo.UseShellExecute = false;
             proc.StartInfo.CreateNoWindow = true;
@@ -116,8 +110,6 @@ namespace Renderer
                 string line = reader.ReadLine();
 
 
-                char ch = ' ';
-                char ch1 = ',';
                 string inDigits = intime.Replace(":", "");
                 inDigits = inDigits.Replace(".", "");
                 string outDigits = outtime.Replace(":", "");
@@ -129,7 +121,7 @@ namespace Renderer
                 {
                     if (line.Contains("Duration:"))
                     {
-                        string[] split2 = line.Split(ch, ch1);
+                        string[] split2 = line.Split(' ', ',');
                         string s1 = split2[3];
                         // An intime of exactly "0 " means the clip starts at zero, so seconds1
                         // stays 0.
@@ -144,15 +136,12 @@ namespace Renderer
                         // Gives the clip length in seconds. For example, in 00:00:10.5 and out
                         // 00:01:00 give 60 − 10.5 = 49.5.
                         seconds2 = seconds2 - seconds1;
-                        string s2 = intime.Replace(":", "");
                         s3 = intime.Replace(".", "");
-                        string s4 = outtime.Replace(":", "");
-                        string s5 = outtime.Replace(".", "");
                     }
                     if (line.Contains("Output #0"))
                     {
                         line = reader.ReadLine();
-                        string[] split1 = line.Split(ch, ch1);
+                        string[] split1 = line.Split(' ', ',');
                         string s1 = split1[split1.Length - 2];
 
                         try
@@ -168,8 +157,7 @@ namespace Renderer
                     if (line.Contains("frame="))
                     {
 
-                        char a = '=';
-                        string[] split1 = line.Split(a);
+                        string[] split1 = line.Split('=');
                         uith.SetProgressValue(int.Parse(split1[1].Replace("fps", "")));
 
                     }
@@ -177,12 +165,8 @@ namespace Renderer
                     else if (line.Contains("time="))
                     {
                         get = 1;
-                        char a = '=';
-                        string[] split1 = line.Split(a);
-                        string s1 = split1[2];
-                        string s2 = s1.Replace(":", "");
-                        string s3a = s2.Replace(".", "");
-                        string s4 = s3a.Replace("bitrate", "");
+                        string[] split1 = line.Split('=');
+                        string s4 = split1[2].Replace(":", "").Replace(".", "").Replace("bitrate", "");
 
                         uith.SetProgressMaximum(int.Parse(outDigits) / 100000 - int.Parse(inDigits) / 100000);
                         uith.SetProgressValue(int.Parse(s4));
@@ -274,7 +258,7 @@ namespace Renderer
                         // output, and the quoted output path comes last. Settings that are empty
                         // only add extra spaces between arguments.
                         cmd = " -i \"" +
-                            op1.ToString() + "\"" + ' ' + frm.deinterlace + ' ' + ' ' + frm.intime + ' ' + frm.Outtime + frm.Videobitrate + ' ' + temp
+                            op1 + "\"" + ' ' + frm.deinterlace + ' ' + ' ' + frm.intime + ' ' + frm.Outtime + frm.Videobitrate + ' ' + temp
                             + ' ' + frm.framerate + ' ' + frm.size + ' ' + frm.videoCodec
                             + ' ' + frm.audioCodec + ' ' + frm.aspect + ' ' + frm.audioFrequency + ' ' + frm.audioBitrate + ' '
                             + frm.audioRequired + ' ' + frm.videoRequired + ' ' + frm.audioChannel + ' ' + frm.videoFrame
@@ -282,7 +266,7 @@ namespace Renderer
                             + frm.target + ' ' + frm.@async + ' ' + frm.maxrate + ' ' + frm.qmin + ' ' + frm.qmax + ' ' + frm.bufsize + ' ' + frm.mbd + ' '
                             + frm.bf + ' ' + ' ' + frm.flags + ' ' + frm.trellis + ' ' + frm.mv +
                             ' ' + frm.aic + ' ' + frm.cmp + ' ' + frm.subcmp + ' ' + "\"" + p + Path.GetFileNameWithoutExtension(op) +
-                            (frm.format).Replace(" ", "").Replace("-f", ".") + "\"";
+                            frm.format.Replace(" ", "").Replace("-f", ".") + "\"";
 
                         // Blocks until ffmpeg ends or the read loop breaks. The row's status is
                         // set inside.
@@ -356,7 +340,7 @@ namespace Renderer
 
                         }
                         cmd = " -i \"" +
-                            op1.ToString() + "\"" + ' ' + frm.deinterlace + ' ' + ' ' + frm.intime + ' ' + frm.Outtime + frm.Videobitrate + ' ' + temp
+                            op1 + "\"" + ' ' + frm.deinterlace + ' ' + ' ' + frm.intime + ' ' + frm.Outtime + frm.Videobitrate + ' ' + temp
                             + ' ' + frm.framerate + ' ' + frm.size + ' ' + frm.videoCodec
                             + ' ' + frm.audioCodec + ' ' + frm.aspect + ' ' + frm.audioFrequency + ' ' + frm.audioBitrate + ' '
                             + frm.audioRequired + ' ' + frm.videoRequired + ' ' + frm.audioChannel + ' ' + frm.videoFrame
@@ -364,7 +348,7 @@ namespace Renderer
                             + frm.target + ' ' + frm.@async + ' ' + frm.maxrate + ' ' + frm.qmin + ' ' + frm.qmax + ' ' + frm.bufsize + ' ' + frm.mbd + ' '
                             + frm.bf + ' ' + ' ' + frm.flags + ' ' + frm.trellis + ' ' + frm.mv +
                             ' ' + frm.aic + ' ' + frm.cmp + ' ' + frm.subcmp + ' ' + "\"" + p + Path.GetFileNameWithoutExtension(op) +
-                            (frm.format).Replace(" ", "").Replace("-f", ".") + "\"";
+                            frm.format.Replace(" ", "").Replace("-f", ".") + "\"";
 
                         ConvertNow1(cmd, currTask1);
                         maximum1_progress = maximum;
@@ -389,10 +373,7 @@ namespace Renderer
         /// </summary>
         private void ConvertNow1(string cmd, int currTask)
         {
-            string cmd1;
-            string startup = Application.StartupPath + "\\";
-            cmd1 = startup + "ffmpeg.exe";
-            proc1.StartInfo.FileName = cmd1;
+            proc1.StartInfo.FileName = Application.StartupPath + "\\ffmpeg.exe";
             proc1.StartInfo.Arguments = cmd;
             proc1.StartInfo.UseShellExecute = false;
             proc1.StartInfo.CreateNoWindow = true;
@@ -421,7 +402,7 @@ namespace Renderer
                 {
                     if (line.Contains("Duration:"))
                     {
-                        split1 = line.Split(a, a1);
+                        split1 = line.Split(' ', ',');
                         s1 = split1[3];
                         // An unknown duration ("N/A") fails the parse and leaves time at zero, so
                         // the digits below are "00000000".
@@ -438,7 +419,7 @@ namespace Renderer
                     else if (line.Contains("Output #0"))
                     {
                         line = reader.ReadLine();
-                        split1 = line.Split(a, a1);
+                        split1 = line.Split(' ', ',');
                         s1 = split1[split1.Length - 2];
 
                         try
@@ -462,8 +443,7 @@ namespace Renderer
                     if (line.Contains("frame="))
                     {
 
-                        char a = '=';
-                        string[] split1 = line.Split(a);
+                        string[] split1 = line.Split('=');
                         currTask = currTask1;
                         uith.SetTaskPercent(int.Parse(split1[1].Replace("fps", "")),currTask,maximum1_progress);
                         success = 1;
@@ -471,15 +451,11 @@ namespace Renderer
                     else if (line.Contains("time="))
                     {
                         success = 1;
-                        char a = '=';
-                        string[] split1 = line.Split(a);
+                        string[] split1 = line.Split('=');
                         // Example: "size= 100kB time=00:00:05.00 bitrate=…" gives split[2] as
                         // "00:00:05.00 bitrate". Stripping ':', '.' and "bitrate" leaves "00000500
                         // ", which parses to 500.
-                        string s1 = split1[2];
-                        string s2 = s1.Replace(":", "");
-                        string s3 = s2.Replace(".", "");
-                        string s4 = s3.Replace("bitrate", "");
+                        string s4 = split1[2].Replace(":", "").Replace(".", "").Replace("bitrate", "");
 
                         maximum1_progress = int.Parse(get);
                         currTask = currTask1;
@@ -566,12 +542,9 @@ namespace Renderer
         public void ConvertNow(string cmd, int taskno)
         {
             currTask2 = taskno;
-            string cmd1;
 
 
-            string startup = Application.StartupPath + "\\";
-            cmd1 = startup + "ffmpeg.exe";
-            proc.StartInfo.FileName = cmd1;
+            proc.StartInfo.FileName = Application.StartupPath + "\\ffmpeg.exe";
             proc.StartInfo.Arguments = cmd;
             proc.StartInfo.UseShellExecute = false;
             proc.StartInfo.CreateNoWindow = true;
@@ -595,9 +568,8 @@ namespace Renderer
             do
             {
 
-                string line = "";
 
-                line = reader.ReadLine();
+                string line = reader.ReadLine();
 
                 #region execute_conversion
 
@@ -613,7 +585,7 @@ namespace Renderer
                         // Splitting "  Duration: 00:01:23.45, start: …" on space and comma yields
                         // "", "", "Duration:", "00:01:23.45", so index 3 holds the time. This
                         // depends on exactly two leading spaces.
-                        split1a = line.Split(a, a1);
+                        split1a = line.Split(' ', ',');
                         s1a = split1a[3];
                         DateTime.TryParseExact(s1a, "HH:mm:ss.ff", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime time1);
                         float millisec1 = time1.Millisecond / 100f;
@@ -626,7 +598,7 @@ namespace Renderer
                     else if (line.Contains("Output #0"))
                     {
                         line = reader.ReadLine();
-                        split1a = line.Split(a, a1);
+                        split1a = line.Split(' ', ',');
                         s1a = split1a[split1a.Length - 2];
 
                         try
@@ -646,21 +618,16 @@ namespace Renderer
                     if (line.Contains("frame="))
                     {
 
-                        char a = '=';
                         flag1 = 1;
-                        string[] split1 = line.Split(a);
+                        string[] split1 = line.Split('=');
                         taskno = currTask;
                         uith.SetTaskPercent(int.Parse(split1[1].Replace("fps", "")),taskno,maximum_progress);
                     }
                     else if (line.Contains("time="))
                     {
                         flag1 = 1;
-                        char a = '=';
-                        string[] split1 = line.Split(a);
-                        string s1 = split1[2];
-                        string s2 = s1.Replace(":", "");
-                        string s3 = s2.Replace(".", "");
-                        string s4 = s3.Replace("bitrate", "");
+                        string[] split1 = line.Split('=');
+                        string s4 = split1[2].Replace(":", "").Replace(".", "").Replace("bitrate", "");
 
                         currTask2 = currTask;
                         maximum_progress = int.Parse(s3a);
