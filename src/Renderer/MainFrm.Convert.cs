@@ -360,12 +360,10 @@ namespace Renderer
             {
                 // The path is quoted so that a path with spaces reaches ffplay as one argument.
                 string input = "\"" + file + "\"";
-                string path = System.Windows.Forms.Application.StartupPath + "\\";
-                string ffplay = path + "ffplay.exe";
 
 
                 System.Diagnostics.Process proc = new System.Diagnostics.Process();
-                proc.StartInfo.FileName = ffplay;
+                proc.StartInfo.FileName = System.Windows.Forms.Application.StartupPath + "\\ffplay.exe";
                 proc.StartInfo.Arguments = input;
                 // Redirecting output requires UseShellExecute to be false.
                 proc.StartInfo.UseShellExecute = false;

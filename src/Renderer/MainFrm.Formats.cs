@@ -58,9 +58,8 @@ namespace Renderer
             cmp = "";
             subcmp = "";
             // Needs an item to be selected. When SelectedIndex is -1, SelectedItem is null and
-            // ToString throws a NullReferenceException. Substring(0, Length) returns the whole
-            // item text, so the label shows the full format name.
-            Output_format.Text = format_combo.SelectedItem.ToString().Substring(0, format_combo.SelectedItem.ToString().Length);
+            // ToString throws a NullReferenceException.
+            Output_format.Text = format_combo.SelectedItem.ToString();
             // Every list and the bitrate and size boxes are re-enabled before the switch because
             // the audio-only cases disable the video lists and case 10 disables the audio lists.
             // Without this, picking one of those formats and then a video format would leave the

@@ -1951,7 +1951,7 @@ namespace Renderer
 			SizeW.Text=b[0].Replace("-s","");
 			// Taking the last element, not index 1, avoids an index error when there is no 'x'. In
 			// that case both boxes get the same text.
-			SizeH.Text=b[b.Length-1].ToString();
+			SizeH.Text=b[b.Length-1];
 			// The aspect is split on ':'. For example, "-aspect 16:9" gives " 16" and "9". A
 			// decimal aspect such as "-aspect 2.35" has no colon, so the width box shows " 2.35".
 			b=aspect.Split(':');
@@ -1959,7 +1959,7 @@ namespace Renderer
 			// The height box is written only when a colon was found. Otherwise it keeps the empty
 			// text set at the top.
 			if(b.Length-1>0)
-			AspectH.Text=b[b.Length-1].ToString();
+			AspectH.Text=b[b.Length-1];
 			// The presets above put their "-r" values into videoFrame, so the frame-rate box shows
 			// that field.
 			Fr_rate.Text=videoFrame.Replace("-r","");

@@ -399,18 +399,14 @@ namespace Renderer
                 // The full path is kept in Tag, because the row text shows only the file name.
                 lvItem.Tag = strPath[j];
                 FileInfo myFile = new FileInfo(input);
-                String name = myFile.Name;
               
-                    String file;
-                    string temp = Application.StartupPath + @"\";
-                    file = temp + @"ffmpeg.exe";// set the location of ffmpeg.exe here;
 
                     // With only an input and no output, the encoder prints the file's stream
                     // details to standard error and exits.
                     string arguments = " -i \"" + input + "\"";
 
                     Process p1 = new Process();
-                    p1.StartInfo.FileName = file;
+                    p1.StartInfo.FileName = Application.StartupPath + @"\ffmpeg.exe";
                     p1.StartInfo.Arguments = arguments;
                     p1.StartInfo.UseShellExecute = false;
                     p1.StartInfo.CreateNoWindow = true;
