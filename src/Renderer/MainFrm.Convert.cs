@@ -304,7 +304,7 @@ namespace Renderer
             {
                 Play.Enabled = false;
                 //Get Selected File and play
-                mediaPath = uith.GetSelectQueueTaskPath(player_count);
+                mediaPath = uith.GetSelectQueueTaskPath(playIndex);
                 Thread.Sleep(1000);
                 using (var media = new MyLibVLC.VlcMedia(instance, mediaPath))
                 {

@@ -382,11 +382,11 @@ namespace Renderer
         {
             try
             {
-                if (player_count > 0)
+                if (playIndex > 0)
                 {
-                    // player_count is lowered before use, and only while it is above 0, so the
+                    // playIndex is lowered before use, and only while it is above 0, so the
                     // index never goes below 0.
-                    mediaPath = uith.GetSelectQueueTaskPath(player_count = player_count - 1);
+                    mediaPath = uith.GetSelectQueueTaskPath(playIndex = playIndex - 1);
                 }
 
                 System.Threading.Thread.Sleep(1000);
@@ -431,7 +431,7 @@ namespace Renderer
         }
 
         /// <summary>
-        /// Steps forward to the next file, but only while player_count is below the number of
+        /// Steps forward to the next file, but only while playIndex is below the number of
         /// selected items minus 1. An empty path skips playback.
         /// </summary>
         private void button16_Click_1(object sender, EventArgs e)
@@ -439,9 +439,9 @@ namespace Renderer
             
             try
             {
-                if (listView1.SelectedItems.Count - 1 > player_count)
+                if (listView1.SelectedItems.Count - 1 > playIndex)
                 {
-                    mediaPath = uith.GetSelectQueueTaskPath(player_count = player_count + 1);
+                    mediaPath = uith.GetSelectQueueTaskPath(playIndex = playIndex + 1);
                 }
                 System.Threading.Thread.Sleep(1000);
                 if (mediaPath != "")

@@ -43,7 +43,7 @@ namespace Renderer
 
                         // Loads the file of the selected queue entry. The player is created on
                         // first use and reused after that.
-                        mediaPath = uith.GetSelectQueueTaskPath(player_count);
+                        mediaPath = uith.GetSelectQueueTaskPath(playIndex);
                         Thread.Sleep(1000);
                         using (VlcMedia item = new VlcMedia(instance, mediaPath))
                         {

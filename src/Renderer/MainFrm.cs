@@ -226,7 +226,7 @@ namespace Renderer
         public Thread QueueThread1;
         public VlcInstance instance;
         VlcMediaPlayer player;
-        private int player_count = 0;
+        private int playIndex = 0;
         public Thread queuethread;
 
         private System.ComponentModel.IContainer components = null;

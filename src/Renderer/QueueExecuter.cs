@@ -203,7 +203,7 @@ namespace Renderer
         {
             queueEnd1 = 0;
 
-            string op, op1;
+            string name, path;
             int[] frame = new int[100];
 
             string p = frm.outputFile + "\\";
@@ -233,20 +233,20 @@ namespace Renderer
                         temp = temp.Replace("-f  mpg", "");
                         temp = temp.Replace("-f wmv", "");
 
-                        op1 =uith.GetQueueTaskPath(currTask);
-                        op =uith.GetQueueTaskText(currTask);
+                        path =uith.GetQueueTaskPath(currTask);
+                        name =uith.GetQueueTaskText(currTask);
                         // The output name is the input display name without its extension, plus an
                         // extension taken from the format. For example, "-f mkv" becomes "-fmkv"
                         // and then ".mkv", so "clip.avi" gives "clip.mkv".
-                        if (File.Exists(p + Path.GetFileNameWithoutExtension(op) + frm.format.Replace(" ", "").Replace("-f", ".")))
+                        if (File.Exists(p + Path.GetFileNameWithoutExtension(name) + frm.format.Replace(" ", "").Replace("-f", ".")))
                         {
                             // On a name clash a modal dialog opens. rename_file is seeded with the
                             // current name, and whatever it holds when the dialog closes becomes
                             // the output name.
-                            rename_file = op;
+                            rename_file = name;
                             Rename__Form r = new Rename__Form(frm);
                             frm.Invoke((MethodInvoker)(() => r.ShowDialog()));
-                            op = rename_file;
+                            name = rename_file;
 
 
                             p = frm.outputFile + "\\";
@@ -258,14 +258,14 @@ namespace Renderer
                         // output, and the quoted output path comes last. Settings that are empty
                         // only add extra spaces between arguments.
                         cmd = " -i \"" +
-                            op1 + "\"" + ' ' + frm.deinterlace + ' ' + ' ' + frm.intime + ' ' + frm.Outtime + frm.Videobitrate + ' ' + temp
+                            path + "\"" + ' ' + frm.deinterlace + ' ' + ' ' + frm.intime + ' ' + frm.Outtime + frm.Videobitrate + ' ' + temp
                             + ' ' + frm.framerate + ' ' + frm.size + ' ' + frm.videoCodec
                             + ' ' + frm.audioCodec + ' ' + frm.aspect + ' ' + frm.audioFrequency + ' ' + frm.audioBitrate + ' '
                             + frm.audioRequired + ' ' + frm.videoRequired + ' ' + frm.audioChannel + ' ' + frm.videoFrame
                             + ' ' + frm.aq + ' ' + frm.vtag + ' ' + frm.g + ' ' + frm.cropbottom + ' ' + frm.cropTop + ' '
                             + frm.target + ' ' + frm.@async + ' ' + frm.maxrate + ' ' + frm.qmin + ' ' + frm.qmax + ' ' + frm.bufsize + ' ' + frm.mbd + ' '
                             + frm.bf + ' ' + ' ' + frm.flags + ' ' + frm.trellis + ' ' + frm.mv +
-                            ' ' + frm.aic + ' ' + frm.cmp + ' ' + frm.subcmp + ' ' + "\"" + p + Path.GetFileNameWithoutExtension(op) +
+                            ' ' + frm.aic + ' ' + frm.cmp + ' ' + frm.subcmp + ' ' + "\"" + p + Path.GetFileNameWithoutExtension(name) +
                             frm.format.Replace(" ", "").Replace("-f", ".") + "\"";
 
                         // Blocks until ffmpeg ends or the read loop breaks. The row's status is
@@ -299,7 +299,7 @@ namespace Renderer
         public void ExecuteQueue1()
         {
             queueEnd2 = 0;
-            string op, op1;
+            string name, path;
             int[] frame = new int[100];
 
             string p = frm.outputFile + "\\";
@@ -325,14 +325,14 @@ namespace Renderer
                         temp = temp.Replace("-f  mpg", "");
                         temp = temp.Replace("-f wmv", "");
 
-                        op1 = uith.GetQueueTaskPath(currTask1);
-                        op =uith.GetQueueTaskText(currTask1);
-                        if (File.Exists(p + Path.GetFileNameWithoutExtension(op) + frm.format.Replace(" ", "").Replace("-f", ".")))
+                        path = uith.GetQueueTaskPath(currTask1);
+                        name =uith.GetQueueTaskText(currTask1);
+                        if (File.Exists(p + Path.GetFileNameWithoutExtension(name) + frm.format.Replace(" ", "").Replace("-f", ".")))
                         {
-                            rename_file = op;
+                            rename_file = name;
                             Rename__Form r = new Rename__Form(frm);
                             frm.Invoke((MethodInvoker)(() => r.ShowDialog()));
-                            op = rename_file;
+                            name = rename_file;
 
 
                             p = frm.outputFile + "\\";
@@ -340,14 +340,14 @@ namespace Renderer
 
                         }
                         cmd = " -i \"" +
-                            op1 + "\"" + ' ' + frm.deinterlace + ' ' + ' ' + frm.intime + ' ' + frm.Outtime + frm.Videobitrate + ' ' + temp
+                            path + "\"" + ' ' + frm.deinterlace + ' ' + ' ' + frm.intime + ' ' + frm.Outtime + frm.Videobitrate + ' ' + temp
                             + ' ' + frm.framerate + ' ' + frm.size + ' ' + frm.videoCodec
                             + ' ' + frm.audioCodec + ' ' + frm.aspect + ' ' + frm.audioFrequency + ' ' + frm.audioBitrate + ' '
                             + frm.audioRequired + ' ' + frm.videoRequired + ' ' + frm.audioChannel + ' ' + frm.videoFrame
                             + ' ' + frm.aq + ' ' + frm.vtag + ' ' + frm.g + ' ' + frm.cropbottom + ' ' + frm.cropTop + ' '
                             + frm.target + ' ' + frm.@async + ' ' + frm.maxrate + ' ' + frm.qmin + ' ' + frm.qmax + ' ' + frm.bufsize + ' ' + frm.mbd + ' '
                             + frm.bf + ' ' + ' ' + frm.flags + ' ' + frm.trellis + ' ' + frm.mv +
-                            ' ' + frm.aic + ' ' + frm.cmp + ' ' + frm.subcmp + ' ' + "\"" + p + Path.GetFileNameWithoutExtension(op) +
+                            ' ' + frm.aic + ' ' + frm.cmp + ' ' + frm.subcmp + ' ' + "\"" + p + Path.GetFileNameWithoutExtension(name) +
                             frm.format.Replace(" ", "").Replace("-f", ".") + "\"";
 
                         ConvertNow1(cmd, currTask1);

@@ -120,9 +120,9 @@ namespace Renderer
             {
                 if (frm.listView1.InvokeRequired)
                 {
-                    int text = -1;
-                    frm.listView1.Invoke((MethodInvoker)(() => text = this.GetSelectQueueTaskIndex()));
-                    return text;
+                    int index = -1;
+                    frm.listView1.Invoke((MethodInvoker)(() => index = this.GetSelectQueueTaskIndex()));
+                    return index;
                 }
                 else
                     return frm.listView1.SelectedItems[0].Index;
@@ -327,11 +327,11 @@ namespace Renderer
         /// </summary>
         public int GetCheckedSegmentCount()
         {
-            int text = 0;
+            int count = 0;
             if (frm.listView1.InvokeRequired)
             {
-                frm.listView1.Invoke((MethodInvoker)(() => text = this.GetCheckedSegmentCount()));
-                return text;
+                frm.listView1.Invoke((MethodInvoker)(() => count = this.GetCheckedSegmentCount()));
+                return count;
             }
             else
             {
