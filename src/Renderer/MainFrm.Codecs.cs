@@ -606,7 +606,7 @@ namespace Renderer
 						// For a concrete size the aspect is derived from it, for example 720x576
 						// gives "5:4"; an entry missing from the aspect list leaves the selection
 						// unchanged.
-						this.Aspect_combo.SelectedItem = dec2frac();
+						this.Aspect_combo.SelectedItem = SizeToAspect();
 						break;
 				}
 			}
@@ -624,7 +624,7 @@ namespace Renderer
 		/// Maps a size string to its aspect ratio label, for example 640x480 to "4:3" and 1280x720
 		/// to "16:9".
 		/// </summary>
-		public string dec2frac()
+		public string SizeToAspect()
 		{
 			// Sizes with no mapping, such as "Same Size" or "720x480", fall to the default and
 			// return an empty string.

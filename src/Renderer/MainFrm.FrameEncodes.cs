@@ -273,7 +273,7 @@ namespace Renderer
 
         /// <summary>
         /// Any size other than Same Size or an empty entry sets the aspect combo to the fraction
-        /// returned by dec2frac.
+        /// returned by SizeToAspect.
         /// </summary>
         private void Size_Combo_SelectionChangeCommitted(object sender, EventArgs e)
         {
@@ -286,7 +286,7 @@ namespace Renderer
                 case "":
                     break;
                 default:
-                    Aspect_combo.SelectedItem = dec2frac();
+                    Aspect_combo.SelectedItem = SizeToAspect();
                     break;
             }
 
