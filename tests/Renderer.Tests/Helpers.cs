@@ -19,6 +19,10 @@ namespace Renderer.Tests
 
         public static MainFrm Start()
         {
+            // The closed forms of earlier tests leave Fonts to the finalizer. libgdiplus can abort
+            // when it deletes them while this thread draws, so they are finalized before the next form.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             var f = new MainFrm();
             f.Show();
             Application.DoEvents();
