@@ -217,6 +217,7 @@ namespace Renderer
             QExecuter.outputName = uith.GetQueueTaskText(arg);
             uith.SetProgressValue(0);
             outputFile = Output_Folder.Text + "\\";
+            Directory.CreateDirectory(outputFile);
             // The output name is the queue entry's name without its extension plus an extension
             // built from the format option, so "clip.avi" with "-f mp4" becomes "clip.mp4".
             if (File.Exists(outputFile + Path.GetFileNameWithoutExtension(QExecuter.outputName) + format.Replace(" ", "").Replace("-f", ".")))

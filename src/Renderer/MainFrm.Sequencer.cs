@@ -427,6 +427,7 @@ namespace Renderer
             // This runs on the worker thread, so the form's controls and the dialog are reached
             // through Invoke on the UI thread.
             Invoke((MethodInvoker)(() => outputFile = Output_Folder.Text + "\\"));
+            System.IO.Directory.CreateDirectory(outputFile);
             // GetFileNameWithoutExtension drops only the last extension, so "my.clip.avi" becomes
             // "my.clip".
             if (File.Exists(outputFile + Path.GetFileNameWithoutExtension(QExecuter.outputName) + format.Replace(" ", "").Replace("-f", ".")))
@@ -643,6 +644,7 @@ namespace Renderer
 
 
                     Invoke((MethodInvoker)(() => outputFile = Output_Folder.Text + "\\"));
+                    System.IO.Directory.CreateDirectory(outputFile);
                     // The check looks for this segment's numbered output name.
                     if (File.Exists(outputFile + Path.GetFileNameWithoutExtension(QExecuter.outputName) + count.ToString() + format.Replace(" ", "").Replace("-f", ".")))
                     {

@@ -12,6 +12,7 @@ namespace Renderer.Tests
     {
         /// <summary>
         /// The queue holds one clip, selected, with manual settings for the given format and codecs.
+        /// The output folder does not exist yet, as on a desktop before the first Convert.
         /// </summary>
         static MainFrm Manual(string clip, string format, string vcodec, string acodec, out string dir)
         {
@@ -19,7 +20,7 @@ namespace Renderer.Tests
             Ui.Get<System.Windows.Forms.Timer>(f, "timer1").Enabled = false;
             Ui.Call(f, "ShowVideo", new object[] { new[] { clip } });
             f.listView1.Items[0].Selected = true;
-            dir = Ui.NewFolder();
+            dir = Path.Combine(Ui.NewFolder(), "Converted_Films");
             Ui.Get<TextBox>(f, "Output_Folder").Text = dir;
             Ui.Get<CheckBox>(f, "Use_Preset").Checked = false;
             Ui.Get<ComboBox>(f, "format_combo").SelectedItem = format;
